@@ -352,6 +352,7 @@ public class b : MonoBehaviour
 
 	public virtual void motorsesinibaslat() 
 	{
+		this.audio.Play();
 	}
 
 	public virtual void tirkasasitamam() 
