@@ -7,6 +7,7 @@ public static partial class Scenes
     public static void Register()
     {
         Engine.Scene("Menu", Menu);
+        Engine.Scene("1", Level1);
     }
 
     static GameObject Obj(string name, GameObject parent, float x, float y, float z, float sx = 1, float sy = 1, float sz = 1)
