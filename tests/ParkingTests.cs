@@ -93,7 +93,7 @@ public class ParkingTests
         Assert.True(Play.Shows("button Next Level") && Play.Shows("button Restart Level") && Play.Shows("button Main Menu"));
         Assert.Equal(2, PlayerPrefs.GetInt("kacacik"));
         Play.Do("up 1", "run 1", "tap 400 360");
-        Assert.Contains("scene: 2", Play.printed.ToString());
+        Assert.Equal("2", Application.loadedLevelName);
 
         Play.Start("1", ("kacacik", 3));
         Hitch();

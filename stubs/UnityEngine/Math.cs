@@ -105,7 +105,7 @@ namespace UnityEngine
         {
             double d = r * 180 / Math.PI % 360;
             if (d < 0) d += 360;
-            return d >= 359.9995 ? 0 : (float)d;
+            return d >= 359.9995 ? 0 : (float)d + 0f;
         }
 
         public static float Dot(Quaternion a, Quaternion b) => a.x * b.x + a.y * b.y + a.z * b.z + a.w * b.w;
