@@ -10,6 +10,8 @@ public static partial class Scenes
         Engine.Scene("1", Level1);
         Engine.Scene("2", Level2);
         Engine.Scene("3", Level3);
+        Engine.Scene("b1", LevelB1);
+        Engine.Scene("b2", LevelB2);
     }
 
     static GameObject Obj(string name, GameObject parent, float x, float y, float z, float sx = 1, float sy = 1, float sz = 1)
