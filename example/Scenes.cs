@@ -12,12 +12,14 @@ public static partial class Scenes
         Engine.Scene("3", Level3);
         Engine.Scene("b1", LevelB1);
         Engine.Scene("b2", LevelB2);
+        Engine.Scene("c", LevelC);
     }
 
     static GameObject Obj(string name, GameObject parent, float x, float y, float z, float sx = 1, float sy = 1, float sz = 1)
     {
         var g = new GameObject(name);
         if (parent != null) g.transform.parent = parent.transform;
+        g.transform.localRotation = Quaternion.identity;
         g.transform.localPosition = new Vector3(x, y, z);
         g.transform.localScale = new Vector3(sx, sy, sz);
         return g;

@@ -58,7 +58,7 @@ public class MenuTests
         {
             Play.Start("Menu");
             Play.Do($"tap {x} {(scene == "c" ? 365 : 115)}");
-            Assert.Matches($"(load|unknown scene:) {scene}\\b", Play.printed.ToString());
+            Assert.Equal(scene, Application.loadedLevelName);
         }
     }
 

@@ -110,8 +110,12 @@ namespace UnityEngine
 
         public static float Dot(Quaternion a, Quaternion b) => a.x * b.x + a.y * b.y + a.z * b.z + a.w * b.w;
 
-        public static float Angle(Quaternion a, Quaternion b) =>
-            MathF.Acos(Math.Min(Math.Abs(Dot(a, b)), 1f)) * 2 * Mathf.Rad2Deg;
+        // Rotations whose dot product rounds to one are the same.
+        public static float Angle(Quaternion a, Quaternion b)
+        {
+            float d = Math.Abs(Dot(a, b));
+            return d > 1 - 1e-6f ? 0 : MathF.Acos(d) * 2 * Mathf.Rad2Deg;
+        }
 
         public static Quaternion Slerp(Quaternion a, Quaternion b, float t)
         {
