@@ -240,7 +240,7 @@ namespace UnityEngine
                 }
                 if (inside || near > far || near > maxDistance) continue;
                 maxDistance = near;
-                hit = new RaycastHit { collider = c, distance = near, point = origin + d * near };
+                hit = new RaycastHit { collider = c, distance = near };
                 found = true;
             }
             return found;
@@ -300,7 +300,6 @@ namespace UnityEngine
     {
         public Collider collider;
         public float distance;
-        public Vector3 point;
     }
 
     public static class Physics
