@@ -116,7 +116,7 @@ namespace UnityEngine
             if (Time.timeScale != 0) Each(scripts, "FixedUpdate");
             Triggers();
             Each(scripts, "Update");
-            foreach (var s in scripts.Where(Running))
+            foreach (var s in scripts)
                 foreach (var i in s.invokes.ToArray())
                 {
                     if (clock < i.due - 1e-6 || !Running(s)) continue;
