@@ -26,6 +26,7 @@ namespace UnityEngine
         static readonly Dictionary<string, Action> builders = new Dictionary<string, Action>();
         static HashSet<(Collider, Collider)> overlaps = new HashSet<(Collider, Collider)>();
         static readonly SortedDictionary<int, Touch> fingers = new SortedDictionary<int, Touch>();
+        static readonly Dictionary<(Type, string), MethodInfo> methods = new Dictionary<(Type, string), MethodInfo>();
 
         public static void Scene(string name, Action build) => builders[name] = build;
 
@@ -145,7 +146,7 @@ namespace UnityEngine
         }
 
         static MonoBehaviour[] Scripts() =>
-            all.Where(g => g.live).SelectMany(g => g.components.OfType<MonoBehaviour>()).Where(s => s.awoken).ToArray();
+            Objects.SelectMany(g => g.components.OfType<MonoBehaviour>()).Where(s => s.awoken).ToArray();
 
         static bool Running(MonoBehaviour s) => s.started && s.gameObject.live;
 
@@ -164,7 +165,7 @@ namespace UnityEngine
 
         static void Triggers()
         {
-            var colliders = all.Where(g => g.live).SelectMany(g => g.components.OfType<Collider>()).ToArray();
+            var colliders = Colliders().ToArray();
             var bounds = colliders.Select(c => c.Bounds()).ToArray();
             var now = new HashSet<(Collider, Collider)>();
             for (int i = 0; i < colliders.Length; i++)
@@ -191,6 +192,8 @@ namespace UnityEngine
             }
         }
 
+        static IEnumerable<Collider> Colliders() => Objects.SelectMany(g => g.components.OfType<Collider>());
+
         static void Send(GameObject g, string method, Collider other)
         {
             if (!g.live) return;
@@ -199,11 +202,14 @@ namespace UnityEngine
         }
 
         // Calls a script's method by name, public or not, with the argument if it takes one. A
-        // failing script is reported and the frame goes on, as in the engine.
+        // failing script is reported and the frame goes on, as in the engine. Each type's lookup
+        // is made once.
         static void Call(MonoBehaviour s, string method, object arg = null)
         {
-            var m = s.GetType().GetMethods(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic)
-                .FirstOrDefault(x => x.Name == method && x.GetParameters().Length <= 1);
+            var key = (s.GetType(), method);
+            if (!methods.TryGetValue(key, out var m))
+                methods[key] = m = key.Item1.GetMethods(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic)
+                    .FirstOrDefault(x => x.Name == method && x.GetParameters().Length <= 1);
             if (m == null) return;
             try
             {
@@ -220,7 +226,7 @@ namespace UnityEngine
             hit = default;
             var d = direction.normalized;
             bool found = false;
-            foreach (var c in all.Where(g => g.live).SelectMany(g => g.components.OfType<Collider>()))
+            foreach (var c in Colliders())
             {
                 var (min, max) = c.Bounds();
                 float near = 0, far = float.PositiveInfinity;

@@ -13,11 +13,8 @@ namespace UnityEngine
     {
         public string name;
 
-        public static void Destroy(Object obj)
-        {
-            if (obj is GameObject go) Engine.destroyed.Add(go);
-            else if (obj is Component c) Engine.destroyed.Add(c.gameObject);
-        }
+        // The scripts only destroy game objects; they leave the scene at the end of the frame.
+        public static void Destroy(Object obj) => Engine.destroyed.Add((GameObject)obj);
 
         // A copy of the object and its children, named NAME(Clone), in the scene; each script is a
         // new instance with the original's public fields copied.
