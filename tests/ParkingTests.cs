@@ -92,7 +92,12 @@ public class ParkingTests
         Assert.True(Play.Shows("COMPLETED IN 4 SECONDS"));
         Assert.True(Play.Shows("button Next Level") && Play.Shows("button Restart Level") && Play.Shows("button Main Menu"));
         Assert.Equal(2, PlayerPrefs.GetInt("kacacik"));
-        Play.Do("up 1", "run 1", "tap 400 360");
+        // The gas finger lifted where the store button now stands opens nothing; a tap on it does.
+        Play.Do("up 1", "run 1");
+        Assert.Empty(Engine.opened);
+        Play.Do("tap 740 60");
+        Assert.Single(Engine.opened);
+        Play.Do("tap 400 360");
         Assert.Equal("2", Application.loadedLevelName);
 
         Play.Start("1", ("kacacik", 3));
@@ -118,9 +123,23 @@ public class ParkingTests
         Play.Do("down 2 10 130", "run 1", "move 2 10 140", "run 1", "move 2 110 235", "run 1", "move 2 130 235", "run 1",
             "move 2 230 130", "run 160");
         Assert.True(Play.Shows("CRASHED"));
+        // Only once truck and trailer are near a right angle.
+        float angle = GameObject.Find("kasa").transform.eulerAngles.y - GameObject.Find("tirana").transform.eulerAngles.y;
+        Assert.InRange((angle + 360) % 360, 80, 100);
         Play.Do("up 1", "up 2", "run 1", "tap 400 360", "run 1");
         Assert.Equal("1", Application.loadedLevelName);
         Assert.False(Play.Shows("CRASHED"));
+    }
+
+    [Fact]
+    public void AHitchedTurnWithTheTrailerSomeDegreesBehindRunsOn()
+    {
+        Play.Start("1");
+        Hitch();
+        Play.Do("up 1", "run 1", "tap 740 300", "down 1 740 60", "down 2 100 230", "run 1", "move 2 100 229", "run 1",
+            "move 2 40 150", "run 240");
+        Assert.False(Play.Shows("CRASHED"));
+        Assert.InRange(GameObject.Find("tirana").transform.eulerAngles.y, 290, 320);
     }
 
     [Fact]

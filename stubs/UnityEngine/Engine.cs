@@ -40,6 +40,7 @@ namespace UnityEngine
             clock = 0;
             Time.timeScale = 1;
             fingers.Clear();
+            GUI.began.Clear();
             pendingLoad = null;
             opened.Clear();
         }
@@ -134,7 +135,11 @@ namespace UnityEngine
             all.RemoveAll(g => g.gone);
             foreach (var t in Input.touches)
             {
-                if (t.phase == TouchPhase.Ended) fingers.Remove(t.fingerId);
+                if (t.phase == TouchPhase.Ended)
+                {
+                    fingers.Remove(t.fingerId);
+                    GUI.began.Remove(t.fingerId);
+                }
                 else fingers[t.fingerId] = new Touch { fingerId = t.fingerId, position = t.position, phase = TouchPhase.Stationary };
             }
             if (pendingLoad != null)
@@ -166,17 +171,14 @@ namespace UnityEngine
         static void Triggers()
         {
             var colliders = Colliders().ToArray();
-            var bounds = colliders.Select(c => c.Bounds()).ToArray();
+            var boxes = colliders.Select(c => c.Box()).ToArray();
             var now = new HashSet<(Collider, Collider)>();
             for (int i = 0; i < colliders.Length; i++)
                 for (int j = i + 1; j < colliders.Length; j++)
                 {
                     Collider a = colliders[i], b = colliders[j];
                     if (a.gameObject.Root == b.gameObject.Root || !(a.isTrigger || b.isTrigger)) continue;
-                    var (amin, amax) = bounds[i];
-                    var (bmin, bmax) = bounds[j];
-                    if (amin.x < bmax.x && bmin.x < amax.x && amin.y < bmax.y && bmin.y < amax.y && amin.z < bmax.z && bmin.z < amax.z)
-                        now.Add((a, b));
+                    if (Collider.Overlap(boxes[i], boxes[j])) now.Add((a, b));
                 }
             var before = overlaps;
             overlaps = now;
@@ -228,31 +230,14 @@ namespace UnityEngine
             bool found = false;
             foreach (var c in Colliders())
             {
-                var (min, max) = c.Bounds();
-                float near = 0, far = float.PositiveInfinity;
-                bool inside = true;
-                for (int k = 0; k < 3; k++)
-                {
-                    float o = At(origin, k), v = At(d, k), lo = At(min, k), hi = At(max, k);
-                    inside &= o > lo && o < hi;
-                    if (Math.Abs(v) < 1e-8f)
-                    {
-                        if (o < lo || o > hi) far = -1;
-                        continue;
-                    }
-                    float t1 = (lo - o) / v, t2 = (hi - o) / v;
-                    near = Math.Max(near, Math.Min(t1, t2));
-                    far = Math.Min(far, Math.Max(t1, t2));
-                }
-                if (inside || near > far || near > maxDistance) continue;
-                maxDistance = near;
-                hit = new RaycastHit { collider = c, distance = near };
+                var near = c.Hit(origin, d);
+                if (near == null || near > maxDistance) continue;
+                maxDistance = near.Value;
+                hit = new RaycastHit { collider = c, distance = near.Value };
                 found = true;
             }
             return found;
         }
-
-        static float At(Vector3 v, int k) => k == 0 ? v.x : k == 1 ? v.y : v.z;
     }
 
     public static class Time
@@ -318,11 +303,14 @@ namespace UnityEngine
     }
 
     // Records what it draws in the frame. A button answers a touch that ends inside it, in GUI
-    // coordinates (y from the top); the first such button takes the touch.
+    // coordinates (y from the top), if the touch began on that same button; the first such button
+    // takes the touch.
     public static class GUI
     {
         public static GUISkin skin;
         internal static readonly HashSet<int> taken = new HashSet<int>();
+        // The button that each finger went down on.
+        internal static readonly Dictionary<int, string> began = new Dictionary<int, string>();
 
         public static void Box(Rect position, string text)
         {
@@ -343,8 +331,10 @@ namespace UnityEngine
             Engine.drawn.Add("button " + what);
             foreach (var t in Input.touches)
             {
-                if (t.phase != TouchPhase.Ended || taken.Contains(t.fingerId)) continue;
                 if (!position.Contains(new Vector2(t.position.x, Screen.height - t.position.y))) continue;
+                if (t.phase == TouchPhase.Began) began.TryAdd(t.fingerId, what);
+                if (t.phase != TouchPhase.Ended || taken.Contains(t.fingerId)) continue;
+                if (!began.TryGetValue(t.fingerId, out var on) || on != what) continue;
                 taken.Add(t.fingerId);
                 return true;
             }

@@ -5,6 +5,7 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
+using System.Linq;
 using System.Reflection;
 
 namespace UnityEngine
@@ -239,18 +240,58 @@ namespace UnityEngine
     {
         public bool isTrigger;
 
-        internal (Vector3 min, Vector3 max) Bounds()
+        // The box's centre and its three half edges, in the world.
+        internal (Vector3 centre, Vector3[] edges) Box()
         {
-            var min = new Vector3(float.MaxValue, float.MaxValue, float.MaxValue);
-            var max = -min;
-            for (int i = 0; i < 8; i++)
-            {
-                var p = transform.TransformPoint(new Vector3((i & 1) - 0.5f, (i >> 1 & 1) - 0.5f, (i >> 2 & 1) - 0.5f));
-                min = new Vector3(Math.Min(min.x, p.x), Math.Min(min.y, p.y), Math.Min(min.z, p.z));
-                max = new Vector3(Math.Max(max.x, p.x), Math.Max(max.y, p.y), Math.Max(max.z, p.z));
-            }
-            return (min, max);
+            var centre = transform.TransformPoint(Vector3.zero);
+            return (centre, new[] { Vector3.right, Vector3.up, Vector3.forward }
+                .Select(e => transform.TransformPoint(e * 0.5f) - centre).ToArray());
         }
+
+        // Two boxes overlap unless an axis parts them: a face normal of either, or the cross of an
+        // edge of each.
+        internal static bool Overlap((Vector3 centre, Vector3[] edges) a, (Vector3 centre, Vector3[] edges) b)
+        {
+            var axes = new List<Vector3>();
+            foreach (var e in new[] { a.edges, b.edges })
+                for (int k = 0; k < 3; k++) axes.Add(Vector3.Cross(e[(k + 1) % 3], e[(k + 2) % 3]));
+            foreach (var u in a.edges)
+                foreach (var v in b.edges) axes.Add(Vector3.Cross(u, v));
+            foreach (var l in axes)
+            {
+                if (l.magnitude == 0) continue;
+                float reach = a.edges.Concat(b.edges).Sum(e => Math.Abs(Dot(e, l)));
+                if (Math.Abs(Dot(b.centre - a.centre, l)) >= reach) return false;
+            }
+            return true;
+        }
+
+        // How far along the ray (a unit direction) it enters the box, tested in the box's own
+        // frame; null where it misses the box or starts inside it.
+        internal float? Hit(Vector3 origin, Vector3 direction)
+        {
+            var o = transform.InverseTransformPoint(origin);
+            var d = transform.InverseTransformPoint(origin + direction) - o;
+            float near = 0, far = float.PositiveInfinity;
+            bool inside = true;
+            for (int k = 0; k < 3; k++)
+            {
+                float ok = At(o, k), dk = At(d, k);
+                inside &= Math.Abs(ok) < 0.5f;
+                if (Math.Abs(dk) < 1e-8f)
+                {
+                    if (Math.Abs(ok) > 0.5f) return null;
+                    continue;
+                }
+                float t1 = (-0.5f - ok) / dk, t2 = (0.5f - ok) / dk;
+                near = Math.Max(near, Math.Min(t1, t2));
+                far = Math.Min(far, Math.Max(t1, t2));
+            }
+            return inside || near > far ? null : near;
+        }
+
+        static float Dot(Vector3 a, Vector3 b) => a.x * b.x + a.y * b.y + a.z * b.z;
+        static float At(Vector3 v, int k) => k == 0 ? v.x : k == 1 ? v.y : v.z;
     }
 
     public class AudioSource : Behaviour
