@@ -41,6 +41,8 @@ public static partial class Scenes
     static void LevelB2()
     {
         var h = Surucu(out var tirana).AddComponent<hareketbolum2>();
+        // The engine sound plays from the start; the script only sets its pitch.
+        h.audio.Play();
         (h.tirana, h.lastik1, h.lastik3) = (tirana, GameObject.Find("lastik1"), GameObject.Find("lastik3"));
         (h.silindir, h.tirkiliti) = (GameObject.Find("silindir"), GameObject.Find("tirkiliti"));
         (h.frenTexture, h.yenioyun, h.direksiyon, h.pause) = (Art("fren"), Art("yenioyun"), Art("direksiyon"), Art("pause"));

@@ -19,7 +19,8 @@ public static partial class Scenes
         var tirana = Obj("tirana", null, serit, 1, 0, 1.2f, 5, 2);
         tirana.transform.eulerAngles = new Vector3(270, 0, 0);
         tirana.AddComponent<Collider>();
-        tirana.AddComponent<AudioSource>();
+        // The engine sound plays from the start; the script only sets its pitch.
+        tirana.AddComponent<AudioSource>().Play();
         var t = tirana.AddComponent<tirhareketbolumc>();
         (t.pause, t.korna, t.frenTexture, t.cameraresmi) = (Art("pause"), Art("korna"), Art("fren"), Art("kamera"));
         t.ondekiaracasinyal = Ek("ondekiaracasinyal", tirana, 0, 0, 3);

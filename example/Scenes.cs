@@ -75,11 +75,10 @@ public static partial class Scenes
             Box(name, combine, x, -1, 0, 2, 2, 1);
             x += 6;
         }
-        for (int i = 2; i <= 5; i++)
-        {
-            Obj("k" + i, null, 6 * i - 18, 0.5f, -1);
-            Obj("kb" + i, null, 6 * i, 0.5f, -1);
-        }
+        // Each lock stands before the box of the level that it locks, so a tap hits the lock; the
+        // levels that this build has no scene for are locked off to the right.
+        foreach (var (name, at) in new[] { ("k2", -6), ("k3", 0), ("kb2", 12), ("k4", 18), ("k5", 24), ("kb3", 30), ("kb4", 36), ("kb5", 42) })
+            Box(name, null, at, -1, -1, 2, 2, 1);
         Obj("kilitayari", null, 0, 0, 0).AddComponent<kilitayari>().combineobject = combine;
     }
 }

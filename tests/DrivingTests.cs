@@ -92,12 +92,17 @@ public class DrivingTests
     public void TheSecondLevelLaysItsRoadAheadAndEndsAtTheFinish()
     {
         Play.Start("b2");
+        var engine = GameObject.Find("Cubetirana").audio;
+        Play.Do("run 1");
+        float pitch = engine.pitch;
         for (int i = 0; i < 50; i++)
         {
             Play.Do("run 20");
             float ahead = Engine.Objects.Where(g => g.name == "yol(Clone)").Max(g => g.transform.position.z) - Play.At("tirana").z;
             Assert.InRange(ahead, 70, 100);
         }
+        // The engine sound plays from the start, its pitch rising with the speed.
+        Assert.True(engine.isPlaying && engine.pitch > pitch);
         Play.Do("run 100");
         Assert.True(Play.Shows("button Next Level") && Play.Shows("button [yenioyun]"));
         Assert.Equal("b3", PlayerPrefs.GetString("kacacik2"));

@@ -3,8 +3,8 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-// Levels 2 and 3. Level 2's cars run at y 44.86402 on lanes x 100 (turn left), 120 (turn back),
-// 140 (stop), through set 1's cubes at z 30; set 2's cubes guard lanes 160, 170 and 180.
+// Levels 2 and 3. Level 2's cars run at y 44.86402 on lanes x 100 (turn left), 120 (to lane 110
+// and back), 140 (stop), through set 1's cubes at z 30; set 2's cubes guard lanes 110, 170 and 180.
 public class JunctionTests
 {
     const float zemin = 44.86402f;
@@ -40,8 +40,8 @@ public class JunctionTests
         Play.Do("run 120");
         Assert.True(through.transform.position.z > 35);
         Play.Do("run 500");
-        var first = Car(160, 20);
-        var second = Car(160, -10);
+        var first = Car(180, 20);
+        var second = Car(180, -10);
         Play.Do("run 200");
         float z1 = first.transform.position.z, z2 = second.transform.position.z;
         Assert.InRange(z1, 28, 31);
@@ -85,14 +85,14 @@ public class JunctionTests
     }
 
     [Fact]
-    public void GeridonTurnsACarBackDurdurStopsItAndACubeCloneRemovesWhatRunsIntoIt()
+    public void ACarChangesLaneAndTurnsBackToYoketDurdurStopsOneAndACubeCloneRemovesWhatRunsIntoIt()
     {
         Play.Start("2");
         var back = Car(120, 40);
         var stop = Car(140, 40);
-        Play.Do("run 240");
+        Play.Do("run 300");
         Assert.Equal(180, back.transform.eulerAngles.y, 1);
-        Assert.True(back.transform.position.z < 65);
+        Assert.InRange(back.transform.position.x, 108, 112);
         float z = stop.transform.position.z;
         Play.Do("run 60");
         Assert.Equal(z, stop.transform.position.z);
@@ -100,6 +100,10 @@ public class JunctionTests
         Play.Do("run 180");
         Assert.DoesNotContain(side, Engine.Objects);
         Assert.DoesNotContain(stop, Engine.Objects);
+        // Through set 2's cube on lane 110, beside the spawner's cars, to the yoket behind them.
+        Play.Do("run 300");
+        Assert.DoesNotContain(back, Engine.Objects);
+        Assert.DoesNotContain("error in", Play.printed.ToString());
     }
 
     [Fact]
@@ -119,6 +123,21 @@ public class JunctionTests
             }
             Play.Do("run 599");
         }
+    }
+
+    [Fact]
+    public void EachGroupsRedHoldsItsCarInItsCubeUntilItsGreenSendsItOnToYoket()
+    {
+        Play.Start("3");
+        for (int group = 1; group <= 3; group++)
+        {
+            Play.Do($"run {(group == 1 ? 540 : 480)}");
+            Assert.InRange(Play.At("araba" + group).z, 28, 31);
+            Play.Do("run 120");
+            Assert.True(Play.At("araba" + group).z > 35);
+        }
+        Play.Do("run 180");
+        Assert.Null(GameObject.Find("araba1") ?? GameObject.Find("araba2") ?? GameObject.Find("araba3"));
     }
 
     [Fact]

@@ -54,7 +54,7 @@ public class MenuTests
         Assert.Equal(0, Play.At("Main Camera").x, 3);
         Play.Do("tap 712 365");
         Assert.Contains("market://details?id=com.example.speeddriving3d", Engine.opened);
-        foreach (var (x, scene) in new[] { (587, "c"), (150, "1"), (275, "2"), (400, "3"), (525, "b1"), (649, "b2") })
+        foreach (var (x, scene) in new[] { (587, "c"), (150, "1"), (525, "b1") })
         {
             Play.Start("Menu");
             Play.Do($"tap {x} {(scene == "c" ? 365 : 115)}");
@@ -63,19 +63,18 @@ public class MenuTests
     }
 
     [Fact]
-    public void TheLocksOfUnlockedLevelsAreHidden()
+    public void ALockBlocksItsLevelUntilTheSavedProgressHidesIt()
     {
-        Play.Start("Menu");
-        foreach (var name in new[] { "k2", "k3", "k4", "k5", "kb2", "kb3", "kb4", "kb5" })
-            Assert.NotNull(GameObject.Find(name));
-        Assert.NotNull(GameObject.Find("b2"));
-
-        Play.Start("Menu", ("kacacik", 3), ("kacacik2", "b2"));
-        foreach (var name in new[] { "k2", "k3", "kb2" })
-            Assert.Null(GameObject.Find(name));
-        foreach (var name in new[] { "k4", "k5", "kb3", "kb4", "kb5" })
-            Assert.NotNull(GameObject.Find(name));
-        Assert.NotNull(GameObject.Find("b2"));
+        foreach (var (x, scene) in new[] { (275, "2"), (400, "3"), (649, "b2") })
+        {
+            Play.Start("Menu");
+            Play.Do($"tap {x} 115");
+            Assert.Equal("Menu", Application.loadedLevelName);
+            // What finishing levels 3 and b2 saves.
+            Play.Start("Menu", ("kacacik", 4), ("kacacik2", "b3"));
+            Play.Do($"tap {x} 115");
+            Assert.Equal(scene, Application.loadedLevelName);
+        }
     }
 
     [Fact]

@@ -30,8 +30,11 @@ public class RoadTests
         Play.Start("c");
         Play.Do("run 1");
         Assert.Equal("0 km", Km());
+        var engine = GameObject.Find("tirana").audio;
+        float pitch = engine.pitch;
         Play.Do("run 400");
         Assert.Equal(35, Speed("tirana"), 1);
+        Assert.True(engine.isPlaying && engine.pitch > pitch);
         Assert.Equal($"{(int)(Play.At("tirana").z / 100)} km", Km());
         Assert.Equal("1 km", Km());
         Assert.InRange(Play.At("sehirresmi").z - Play.At("tirana").z, 145, 146);
