@@ -65,6 +65,9 @@ public class MenuTests
     [Fact]
     public void ALockBlocksItsLevelUntilTheSavedProgressHidesIt()
     {
+        Play.Start("Menu");
+        foreach (var name in new[] { "k4", "k5", "kb3", "kb4", "kb5" })
+            Assert.NotNull(GameObject.Find(name));
         foreach (var (x, scene) in new[] { (275, "2"), (400, "3"), (649, "b2") })
         {
             Play.Start("Menu");
