@@ -70,6 +70,7 @@ public class b : MonoBehaviour
 										this.ilkdokunmax = t.position.x;
 										this.ilkdokunmay = t.position.y;
 										this.direksiyondami = true;
+										this.direksiyonparmagi = t.fingerId;
 										this.deger = this.direksiyonaci;
 									}
 								}
@@ -84,12 +85,13 @@ public class b : MonoBehaviour
 								}
 							}
 						}
-						// Touching the bottom-right seventh releases the throttle; lifting there
-						// restores it.
+						// Touching the bottom-right seventh releases the throttle; lifting that
+						// finger restores it.
 						if (!(t.position.x <= Screen.width * 6 / 7)) {
 							if (!(t.position.x >= Screen.width)) {
 								if (!(t.position.y >= Screen.height / 4)) {
 									this.hizdugme = false;
+									this.hizparmagi = t.fingerId;
 								}
 							}
 						}
@@ -186,7 +188,7 @@ public class b : MonoBehaviour
 							this.ilkkezd = false;
 						}
 					}
-					if (t.phase == TouchPhase.Ended) {
+					if (t.phase == TouchPhase.Ended || t.phase == TouchPhase.Canceled) {
 						if (!(t.position.x >= Screen.width * 34 / 42)) {
 							if (!(t.position.x <= Screen.width * 27 / 42)) {
 								if (!(t.position.y >= Screen.height / 4)) {
@@ -194,21 +196,13 @@ public class b : MonoBehaviour
 								}
 							}
 						}
-						if (!(t.position.x <= Screen.width * 6 / 7)) {
-							if (!(t.position.x >= Screen.width)) {
-								if (!(t.position.y >= Screen.height / 4)) {
-									this.hizdugme = true;
-								}
-							}
+						// The throttle and the wheel let go when the finger that pressed them
+						// lifts, wherever it is by then.
+						if (t.fingerId == this.hizparmagi) {
+							this.hizdugme = true;
 						}
-						if (!(t.position.x <= 0)) {
-							if (!(t.position.y >= Screen.height / 2)) {
-								if (!(t.position.x >= Screen.height / 2)) {
-									if (!(t.position.y <= 0)) {
-										this.direksiyondami = false;
-									}
-								}
-							}
+						if (t.fingerId == this.direksiyonparmagi) {
+							this.direksiyondami = false;
 						}
 					}
 				}
@@ -392,6 +386,8 @@ public class b : MonoBehaviour
 	private bool hizdugme;
 	private double hiz;
 	private bool direksiyondami;
+	private int hizparmagi;
+	private int direksiyonparmagi;
 	private double direksiyonaci;
 	private double deger;
 	private bool kaza;

@@ -82,9 +82,9 @@ public class hareket : MonoBehaviour{
 					sayac++;
 				}
 		 
-				// kactane is the array length (always 5), so the turn ends on reaching slot 4, not
-				// the last child read.
-				if (sayac == kactane - 1) {
+				// kactane is the number of children read, so the turn ends on reaching the last
+				// of them.
+				if (sayac == kactane) {
 					// Snaps the heading to the nearest right angle within each window, e.g. 85
 					// degrees becomes 90, so the car leaves the turn axis-aligned.
 					if (transform.rotation.eulerAngles.y < 360) {
@@ -171,7 +171,7 @@ public class hareket : MonoBehaviour{
 
 	/// <summary>
 	/// Dispatches on the other object's name; any unnamed object falls to the last branch and is
-	/// treated as a waypoint group.
+	/// treated as a waypoint group if it has children.
 	/// </summary>
 	void  OnTriggerEnter (Collider other) {
 
@@ -209,8 +209,11 @@ public class hareket : MonoBehaviour{
 				waypoint[i] = point;
 				i++;
 			}
-			kactane=waypoint.Length;
-			inTrigger = true;
+			// An object with no children is no waypoint group: the car keeps on as it was.
+			if (i > 0) {
+				kactane=i;
+				inTrigger = true;
+			}
 			
 		}
 		
@@ -222,8 +225,11 @@ public class hareket : MonoBehaviour{
 				waypoint[i] = point;
 				i++;
 			}
-			kactane=waypoint.Length;
-			inTrigger = true;
+			// An object with no children is no waypoint group: the car keeps on as it was.
+			if (i > 0) {
+				kactane=i;
+				inTrigger = true;
+			}
 		}
 	}
 
@@ -252,11 +258,13 @@ public class hareket : MonoBehaviour{
 					return;
 				}
 			}
-			// A hit on any other object, or a distant car, clears the block; no hit at all leaves
-			// it unchanged.
+			// A hit on any other object, or a distant car, clears the block.
 			onmusaitmi = true;
 			
-		}        
+		} else {
+			// Nothing ahead, for example once the car that caused the stop is gone.
+			onmusaitmi = true;
+		}
 	}
 	
 }

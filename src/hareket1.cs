@@ -62,6 +62,9 @@ public class hareket1 : MonoBehaviour {
 	private bool hizdugme;
 	private double hiz;
 	private bool direksiyondami;
+	private int hizparmagi;
+	private int frenparmagi;
+	private int direksiyonparmagi;
 	private double direksiyonaci;
 	private double deger;
 	private bool kaza=false;
@@ -220,15 +223,18 @@ public class hareket1 : MonoBehaviour {
 								ilkdokunmax=touch.position.x;
 								ilkdokunmay=touch.position.y;
 								direksiyondami=true;
+								direksiyonparmagi=touch.fingerId;
 								deger=direksiyonaci;
 							}
 							if(touch.position.x <Screen.width*34/42 && touch.position.x >Screen.width*27/42 && touch.position.y < Screen.height/4)
 							{
 								frendugme=true;
+								frenparmagi=touch.fingerId;
 							}
 							if(touch.position.x > Screen.width*6/7 && touch.position.x <Screen.width && touch.position.y < Screen.height/4)
 							{
 								hizdugme=true;
+								hizparmagi=touch.fingerId;
 							}
 							// Camera dragging only starts from a touch that lands outside all four
 							// controls. The starting angles are saved here so a drag is applied
@@ -398,17 +404,19 @@ public class hareket1 : MonoBehaviour {
 							}
 
 						}
-						if(touch.phase == TouchPhase.Ended )
+						// A control lets go when the finger that pressed it lifts or is cancelled,
+						// wherever it is by then.
+						if(touch.phase == TouchPhase.Ended || touch.phase == TouchPhase.Canceled )
 						{
-							if(touch.position.x <Screen.width*34/42 && touch.position.x >Screen.width*27/42 && touch.position.y < Screen.height/4)
+							if(touch.fingerId==frenparmagi)
 							{
 								frendugme=false;
 							}
-							if(touch.position.x > Screen.width*6/7 && touch.position.x <Screen.width && touch.position.y < Screen.height/4)
+							if(touch.fingerId==hizparmagi)
 							{
 								hizdugme=false;
 							}
-							if(touch.position.x > 0 && touch.position.y <Screen.height/2 && touch.position.x < Screen.height/2 && touch.position.y > 0)
+							if(touch.fingerId==direksiyonparmagi)
 							{
 								direksiyondami=false;
 							}
@@ -673,7 +681,7 @@ public class hareket1 : MonoBehaviour {
 
 	/// <summary>
 	/// This runs once per second of scaled time, so it pauses with timeScale 0. At 0 it raises
-	/// time-over; below 0 it no longer changes anything.
+	/// time-over and stops time like the other end screens; below 0 it no longer changes anything.
 	/// </summary>
 	public void  gerisayim()
 	{
@@ -685,6 +693,7 @@ public class hareket1 : MonoBehaviour {
 		}
 		else if( sayigeri>=0 )
 		{
+			Time.timeScale=0;
 			suredoldumu=true;
 			countdown.text = string.Empty;
 		}

@@ -34,6 +34,7 @@ public class tirhareketbolumc : MonoBehaviour
     public GameObject lastik3;
     public GameObject lastik1;
     private bool hizdugme;
+    private int frenparmagi;
     private double hiz;
     public GameObject silindir;
     private int kamerasayisi;
@@ -116,15 +117,17 @@ public class tirhareketbolumc : MonoBehaviour
                             // Honking may speed up a car just ahead, see onunebak.
                             onunebak();
                         }
-                        // Pressing the bottom-right zone holds the brake; lifting inside that zone
-                        // releases it. Lifting outside leaves the brake held until the next
-                        // release there.
+                        // Pressing the bottom-right zone holds the brake; lifting the finger that
+                        // pressed it releases it, wherever it is by then.
                         if (El.position.x > Screen.width * 6 / 7 && El.position.x < Screen.width && El.position.y < Screen.height / 4)
+                        {
                             this.hizdugme = false;
+                            this.frenparmagi = El.fingerId;
+                        }
                     }
-                    if (El.phase == TouchPhase.Ended)
+                    if (El.phase == TouchPhase.Ended || El.phase == TouchPhase.Canceled)
                     {
-                        if (El.position.x > Screen.width * 6 / 7 && El.position.x < Screen.width && El.position.y < Screen.height / 4)
+                        if (El.fingerId == this.frenparmagi)
                             this.hizdugme = true;
                     }
                 }

@@ -40,6 +40,19 @@ public class DrivingTests
     }
 
     [Fact]
+    public void TheWheelLetsGoWhereverItsFingerLifts()
+    {
+        foreach (var level in new[] { "b1", "b2" })
+        {
+            Play.Start(level);
+            Play.Do("down 2 60 150", "run 1", "move 2 60 160", "run 1", "move 2 100 200", "run 1", "move 2 400 300", "run 1",
+                "up 2", "run 30");
+            float wheel = GameObject.Find("lastik1").transform.localEulerAngles.z;
+            Assert.True(wheel < 1 || wheel > 359);
+        }
+    }
+
+    [Fact]
     public void TheHornInItsZoneSendsTheCarOffTheRoadAndOutsideItOnlySounds()
     {
         Play.Start("b1");

@@ -51,6 +51,13 @@ public class JunctionTests
         Assert.Equal(z2, second.transform.position.z);
         Play.Do("run 600");
         Assert.True(first.transform.position.z > 60 && second.transform.position.z > 40);
+        // A car held behind one that another car runs into and removes drives on, its way clear.
+        var ahead = Car(200, 0);
+        var held = Car(200, -8);
+        Car(200, 1, 90);
+        Play.Do("run 120");
+        Assert.DoesNotContain(ahead, Engine.Objects);
+        Assert.True(held.transform.position.z > 5);
     }
 
     [Fact]
@@ -103,6 +110,12 @@ public class JunctionTests
         // Through set 2's cube on lane 110, beside the spawner's cars, to the yoket behind them.
         Play.Do("run 300");
         Assert.DoesNotContain(back, Engine.Objects);
+        // A car that runs into a car of another kind, which has no waypoints, drives on.
+        var other = Object.Instantiate(GameObject.Find("a").GetComponent<a>().araba2, new Vector3(200, zemin, 5), Quaternion.identity);
+        var into = Car(197, 5, 90);
+        Play.Do("run 120");
+        Assert.DoesNotContain(other, Engine.Objects);
+        Assert.True(into.transform.position.x > 215);
         Assert.DoesNotContain("error in", Play.printed.ToString());
     }
 

@@ -21,6 +21,15 @@ public class ParkingTests
         float stopped = Z("tirana");
         Play.Do("run 10");
         Assert.Equal(stopped, Z("tirana"));
+        // Each pedal lets go when its finger lifts, even off the pedal: the truck then coasts to a stop.
+        Play.Do("move 2 400 300", "run 1", "up 2", "down 1 740 60", "run 60", "move 1 400 300", "run 1", "up 1", "run 20");
+        float coasting = Z("tirana");
+        Play.Do("run 1");
+        Assert.True(Z("tirana") > coasting);
+        Play.Do("run 60");
+        stopped = Z("tirana");
+        Play.Do("run 10");
+        Assert.Equal(stopped, Z("tirana"));
     }
 
     [Fact]
@@ -49,8 +58,12 @@ public class ParkingTests
         Play.Do("down 1 740 60", "run 60");
         Assert.InRange(GameObject.Find("tirana").transform.eulerAngles.y, 1, 90);
 
-        Play.Do("up 1", "up 2", "down 3 400 300", "run 1", "move 3 500 300", "run 1");
+        Play.Do("move 2 400 300", "run 1", "up 1", "up 2", "down 3 400 300", "run 1", "move 3 500 300", "run 1");
         Assert.Equal(50, GameObject.Find("kamerakuresi").transform.localEulerAngles.z, 1);
+        // The wheel, let go off its square, springs back.
+        Play.Do("run 20");
+        float wheel = GameObject.Find("lastik1").transform.localEulerAngles.z;
+        Assert.True(wheel < 1 || wheel > 359);
     }
 
     [Fact]
