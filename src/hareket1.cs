@@ -516,17 +516,15 @@ public class hareket1 : MonoBehaviour {
 
 	public void  OnGUI()
 	{
-		// The names are swapped: height holds the screen width and width holds the height. Every
-		// Rect below relies on that.
-		int height = Screen.width;
-		int width = Screen.height;
+		int genislik = Screen.width;
+		int yukseklik = Screen.height;
 		GUI.skin = MenuSkin;
 		// The level counts as complete only while all four cubuk flags are set. This check comes
 		// before crash, pause and time-over, so it wins if they coincide.
 		if( cubuk1onay==true && cubuk2onay==true && cubuk3onay==true && cubuk4onay==true )
 		{
 			Time.timeScale = 0;
-			GUI.Box(new Rect(0,0,height,width),string.Empty);
+			GUI.Box(new Rect(0,0,genislik,yukseklik),string.Empty);
 			if( PlayerPrefs.HasKey("kacacik") )
 			{
 				// The saved progress only advances when the current level is the highest one
@@ -544,78 +542,78 @@ public class hareket1 : MonoBehaviour {
 				PlayerPrefs.Flush();
 			}
 
-			GUI.Label(new Rect(0,width/20,height,width/8), "COMPLETED IN " + (ilksayi-sayigeri).ToString() + " SECONDS");
-			if(GUI.Button(new Rect(height/4,width/6,height/2,width/6),"Next Level"))
+			GUI.Label(new Rect(0,yukseklik/20,genislik,yukseklik/8), "COMPLETED IN " + (ilksayi-sayigeri).ToString() + " SECONDS");
+			if(GUI.Button(new Rect(genislik/4,yukseklik/6,genislik/2,yukseklik/6),"Next Level"))
 			{
 				Application.LoadLevel((int.Parse( Application.loadedLevelName.ToString() ) + 1).ToString() );
 			}
-			if(GUI.Button(new Rect(height/4,width/12*5,height/2,width/6),"Restart Level"))
+			if(GUI.Button(new Rect(genislik/4,yukseklik/12*5,genislik/2,yukseklik/6),"Restart Level"))
 			{
 				Application.LoadLevel(Application.loadedLevelName.ToString());
 			}
-			if(GUI.Button(new Rect(height/4,width/12*8,height/2,width/6),"Main Menu"))
+			if(GUI.Button(new Rect(genislik/4,yukseklik/12*8,genislik/2,yukseklik/6),"Main Menu"))
 			{
 				Application.LoadLevel("Menu");
 			}
-			if(GUI.Button(new Rect(height/4*3, width - height/4,height/4 ,height/4),yenioyun))
+			if(GUI.Button(new Rect(genislik/4*3, yukseklik - genislik/4,genislik/4 ,genislik/4),yenioyun))
 			{
 				Application.OpenURL("market://details?id=com.valvaren.speeddriving3d");
 			}
 		}
 		else if( kaza==true )
 		{
-			GUI.Box(new Rect(0,0,height,width),string.Empty);
-			GUI.Label(new Rect(height/4,width/20,height/2,width/8), "CRASHED");
-			if(GUI.Button(new Rect(height/4,width/6,height/2,width/6),"Restart Level"))
+			GUI.Box(new Rect(0,0,genislik,yukseklik),string.Empty);
+			GUI.Label(new Rect(genislik/4,yukseklik/20,genislik/2,yukseklik/8), "CRASHED");
+			if(GUI.Button(new Rect(genislik/4,yukseklik/6,genislik/2,yukseklik/6),"Restart Level"))
 			{
 				Application.LoadLevel(Application.loadedLevelName.ToString());
 			}
-			if(GUI.Button(new Rect(height/4,width/12*5,height/2,width/6),"Main Menu"))
+			if(GUI.Button(new Rect(genislik/4,yukseklik/12*5,genislik/2,yukseklik/6),"Main Menu"))
 			{
 				Application.LoadLevel("Menu");
 			}
-			if(GUI.Button(new Rect(height/4*3, width - height/4,height/4 ,height/4),yenioyun))
+			if(GUI.Button(new Rect(genislik/4*3, yukseklik - genislik/4,genislik/4 ,genislik/4),yenioyun))
 			{
 				Application.OpenURL("market://details?id=com.valvaren.speeddriving3d");
 			}
 		}
 		else if( pausemi==true )
 		{
-			GUI.Box(new Rect(0,0,height,width),string.Empty);
-			if(GUI.Button(new Rect(height/4,width/6,height/2,width/6),"Resume Game"))
+			GUI.Box(new Rect(0,0,genislik,yukseklik),string.Empty);
+			if(GUI.Button(new Rect(genislik/4,yukseklik/6,genislik/2,yukseklik/6),"Resume Game"))
 			{
 				Time.timeScale = 1;
 				pausemi=false;
 			}
-			if(GUI.Button(new Rect(height/4,width/12*5,height/2,width/6),"Restart Game"))
+			if(GUI.Button(new Rect(genislik/4,yukseklik/12*5,genislik/2,yukseklik/6),"Restart Game"))
 			{
 				Application.LoadLevel(Application.loadedLevelName.ToString());
 				pausemi=false;
 			}
-			if(GUI.Button(new Rect(height/4,width/12*8,height/2,width/6),"Main Menu"))
+			if(GUI.Button(new Rect(genislik/4,yukseklik/12*8,genislik/2,yukseklik/6),"Main Menu"))
 			{
 				Application.LoadLevel("Menu");
 				Time.timeScale = 1;
 				pausemi=false;
 			}
-			if(GUI.Button(new Rect(height/4*3, width - height/4,height/4 ,height/4),yenioyun))
+			if(GUI.Button(new Rect(genislik/4*3, yukseklik - genislik/4,genislik/4 ,genislik/4),yenioyun))
 			{
 				Application.OpenURL("market://details?id=com.valvaren.speeddriving3d");
 			}
 		}
 		else if( suredoldumu==true )
 		{
-			GUI.Box(new Rect(0,0,height,width),string.Empty);
-			GUI.Label(new Rect(height/4,width/20,height/2,width/8), "Time is Over");
-			if(GUI.Button(new Rect(height/4,width/6,height/2,width/6),"Restart Level"))
+			GUI.Box(new Rect(0,0,genislik,yukseklik),string.Empty);
+			GUI.Label(new Rect(genislik/4,yukseklik/20,genislik/2,yukseklik/8), "Time is Over");
+			if(GUI.Button(new Rect(genislik/4,yukseklik/6,genislik/2,yukseklik/6),"Restart Level"))
 			{
 				Application.LoadLevel(Application.loadedLevelName.ToString());
 			}
-			if(GUI.Button(new Rect(height/4,width/12*5,height/2,width/6),"Main Menu"))
+			if(GUI.Button(new Rect(genislik/4,yukseklik/12*5,genislik/2,yukseklik/6),"Main Menu"))
 			{
 				Application.LoadLevel("Menu");
 			}
-			if(GUI.Button(new Rect(height/4*3, width - height/4,height/4 ,height/4),yenioyun))
+			if(GUI.Button(new Rect(genislik/4*3, yukseklik - genislik/4,genislik/4 ,genislik/4),yenioyun))
 			{
 				Application.OpenURL("market://details?id=com.valvaren.speeddriving3d");
 			}
@@ -626,19 +624,19 @@ public class hareket1 : MonoBehaviour {
 		{
 			if( cubuk1onay==false || cubuk2onay==false || cubuk3onay==false || cubuk4onay==false )
 			{
-				GUI.Button(new Rect(height*6/7,width*3/4,height/7,width/4),gazTexture);
-				GUI.Button(new Rect(height*6/7,width/4,height/7,width/4),hangivitesTexture);
-				GUI.Button(new Rect(height*9/14,width*3/4,height/6,width/4),frenTexture);
-				GUI.Button(new Rect(height*6/7,width/4,height/7,width/4),hangivitesTexture);
-				if(GUI.Button(new Rect(10,10,height/12,height/12),pause))
+				GUI.Button(new Rect(genislik*6/7,yukseklik*3/4,genislik/7,yukseklik/4),gazTexture);
+				GUI.Button(new Rect(genislik*6/7,yukseklik/4,genislik/7,yukseklik/4),hangivitesTexture);
+				GUI.Button(new Rect(genislik*9/14,yukseklik*3/4,genislik/6,yukseklik/4),frenTexture);
+				GUI.Button(new Rect(genislik*6/7,yukseklik/4,genislik/7,yukseklik/4),hangivitesTexture);
+				if(GUI.Button(new Rect(10,10,genislik/12,genislik/12),pause))
 				{
 					pausemi=true;
 					Time.timeScale = 0;
 				}
 				// The rotation pivot is the wheel's centre in GUI coordinates, where y runs
 				// downward; the texture is drawn below with its top-left at (0, Screen.height/2).
-				GUIUtility.RotateAroundPivot ((float)direksiyonaci, new Vector2(width/4, Screen.height - width/4)); 
-				GUI.DrawTexture(new Rect(0,width/2,width/2,width/2),direksiyon);
+				GUIUtility.RotateAroundPivot ((float)direksiyonaci, new Vector2(yukseklik/4, Screen.height - yukseklik/4)); 
+				GUI.DrawTexture(new Rect(0,yukseklik/2,yukseklik/2,yukseklik/2),direksiyon);
 			}
 		}
 	}
