@@ -239,7 +239,7 @@ public class b : MonoBehaviour
 		// Int32.Parse throws for any other form.
 		if (this.basarilimi) {
 			Time.timeScale = 0f;
-			GUI.Box(new Rect(0f, 0f, Convert.ToSingle(genislik), Convert.ToSingle(yukseklik)), string.Empty);
+			GUI.Box(new Rect(0f, 0f, genislik, yukseklik), string.Empty);
 			// The unlock key advances only when it equals the current level. Replaying an earlier
 			// level never lowers progress, and a missing key starts at the next level. This runs
 			// every OnGUI call while the complete screen is up.
@@ -252,41 +252,41 @@ public class b : MonoBehaviour
 				PreviewLabs.PlayerPrefs.SetString("kacacik2", RuntimeServices.op_Addition("b", (Int32.Parse(Application.loadedLevelName.ToString().Substring(1, Application.loadedLevelName.ToString().Length - 1)) + 1).ToString()));
 				PreviewLabs.PlayerPrefs.Flush();
 			}
-			if (GUI.Button(new Rect(Convert.ToSingle(genislik / 4), Convert.ToSingle(yukseklik / 6), Convert.ToSingle(genislik / 2), Convert.ToSingle(yukseklik / 6)), "Next Level")) {
+			if (GUI.Button(new Rect(genislik / 4, yukseklik / 6, genislik / 2, yukseklik / 6), "Next Level")) {
 				// Next level keeps the first letter and adds one to the number, so "b7" loads
 				// "b8".
 				Application.LoadLevel(RuntimeServices.op_Addition(Application.loadedLevelName.ToString().Substring(0, 1), (Int32.Parse(Application.loadedLevelName.ToString().Substring(1, Application.loadedLevelName.ToString().Length - 1)) + 1).ToString()));
 			}
 			// The box heights are yukseklik/6, stacked at 2/12, 5/12 and 8/12 of the height so they
 			// do not overlap.
-			if (GUI.Button(new Rect(Convert.ToSingle(genislik / 4), Convert.ToSingle(yukseklik / 12 * 5), Convert.ToSingle(genislik / 2), Convert.ToSingle(yukseklik / 6)), "Restart Level")) {
+			if (GUI.Button(new Rect(genislik / 4, yukseklik / 12 * 5, genislik / 2, yukseklik / 6), "Restart Level")) {
 				Application.LoadLevel(Application.loadedLevelName.ToString());
 			}
-			if (GUI.Button(new Rect(Convert.ToSingle(genislik / 4), Convert.ToSingle(yukseklik / 12 * 8), Convert.ToSingle(genislik / 2), Convert.ToSingle(yukseklik / 6)), "Main Menu")) {
+			if (GUI.Button(new Rect(genislik / 4, yukseklik / 12 * 8, genislik / 2, yukseklik / 6), "Main Menu")) {
 				Application.LoadLevel("Menu");
 			}
 		} else {
 			if (this.kaza) {
-				GUI.Box(new Rect(0f, 0f, Convert.ToSingle(genislik), Convert.ToSingle(yukseklik)), string.Empty);
-				GUI.Label(new Rect(Convert.ToSingle(genislik / 4), Convert.ToSingle(yukseklik / 20), Convert.ToSingle(genislik / 2), Convert.ToSingle(yukseklik / 8)), "CRASHED");
-				if (GUI.Button(new Rect(Convert.ToSingle(genislik / 4), Convert.ToSingle(yukseklik / 6), Convert.ToSingle(genislik / 2), Convert.ToSingle(yukseklik / 6)), "Restart Level")) {
+				GUI.Box(new Rect(0f, 0f, genislik, yukseklik), string.Empty);
+				GUI.Label(new Rect(genislik / 4, yukseklik / 20, genislik / 2, yukseklik / 8), "CRASHED");
+				if (GUI.Button(new Rect(genislik / 4, yukseklik / 6, genislik / 2, yukseklik / 6), "Restart Level")) {
 					Application.LoadLevel(Application.loadedLevelName.ToString());
 				}
-				if (GUI.Button(new Rect(Convert.ToSingle(genislik / 4), Convert.ToSingle(yukseklik / 12 * 5), Convert.ToSingle(genislik / 2), Convert.ToSingle(yukseklik / 6)), "Main Menu")) {
+				if (GUI.Button(new Rect(genislik / 4, yukseklik / 12 * 5, genislik / 2, yukseklik / 6), "Main Menu")) {
 					Application.LoadLevel("Menu");
 				}
 			} else {
 				if (this.pausemi) {
-					GUI.Box(new Rect(0f, 0f, Convert.ToSingle(genislik), Convert.ToSingle(yukseklik)), string.Empty);
-					if (GUI.Button(new Rect(Convert.ToSingle(genislik / 4), Convert.ToSingle(yukseklik / 6), Convert.ToSingle(genislik / 2), Convert.ToSingle(yukseklik / 6)), "Resume Game")) {
+					GUI.Box(new Rect(0f, 0f, genislik, yukseklik), string.Empty);
+					if (GUI.Button(new Rect(genislik / 4, yukseklik / 6, genislik / 2, yukseklik / 6), "Resume Game")) {
 						Time.timeScale = 1f;
 						this.pausemi = false;
 					}
-					if (GUI.Button(new Rect(Convert.ToSingle(genislik / 4), Convert.ToSingle(yukseklik / 12 * 5), Convert.ToSingle(genislik / 2), Convert.ToSingle(yukseklik / 6)), "Restart Game")) {
+					if (GUI.Button(new Rect(genislik / 4, yukseklik / 12 * 5, genislik / 2, yukseklik / 6), "Restart Game")) {
 						Application.LoadLevel(Application.loadedLevelName.ToString());
 						this.pausemi = false;
 					}
-					if (GUI.Button(new Rect(Convert.ToSingle(genislik / 4), Convert.ToSingle(yukseklik / 12 * 8), Convert.ToSingle(genislik / 2), Convert.ToSingle(yukseklik / 6)), "Main Menu")) {
+					if (GUI.Button(new Rect(genislik / 4, yukseklik / 12 * 8, genislik / 2, yukseklik / 6), "Main Menu")) {
 						Application.LoadLevel("Menu");
 						// timeScale is reset here because it is static and would otherwise stay 0
 						// in the menu. Awake also resets it on every scene load.
@@ -297,11 +297,11 @@ public class b : MonoBehaviour
 			}
 		}
 		if (false == (this.pausemi || (this.kaza || this.basarilimi))) {
-			GUI.Button(new Rect(Convert.ToSingle(genislik * 6 / 7), Convert.ToSingle(yukseklik * 3 / 4), Convert.ToSingle(genislik / 7), Convert.ToSingle(yukseklik / 4)), this.frenTexture);
-			if (GUI.Button(new Rect(10f, 10f, Convert.ToSingle(genislik / 12), Convert.ToSingle(genislik / 12)), this.pause)) {
+			GUI.Button(new Rect(genislik * 6 / 7, yukseklik * 3 / 4, genislik / 7, yukseklik / 4), this.frenTexture);
+			if (GUI.Button(new Rect(10f, 10f, genislik / 12, genislik / 12), this.pause)) {
 				this.pausemi = true;
 				Time.timeScale = 0f;
-			} else if (GUI.Button(new Rect(Convert.ToSingle(genislik * 6 / 7), Convert.ToSingle(yukseklik * 2 / 4), Convert.ToSingle(genislik / 12), Convert.ToSingle(genislik / 12)), this.korna)) {
+			} else if (GUI.Button(new Rect(genislik * 6 / 7, yukseklik * 2 / 4, genislik / 12, genislik / 12), this.korna)) {
 				this.kornaobject.audio.Play();
 				if (true == this.kornadami) {
 					this.script.tamamgonder();
@@ -309,8 +309,8 @@ public class b : MonoBehaviour
 			}
 			// Rotates the following GUI drawing around the wheel texture's centre, at a quarter of
 			// the height in from the bottom-left.
-			GUIUtility.RotateAroundPivot(((float)this.direksiyonaci), new Vector2(Convert.ToSingle(yukseklik / 4), Convert.ToSingle(Screen.height - yukseklik / 4)));
-			GUI.DrawTexture(new Rect(0f, Convert.ToSingle(yukseklik / 2), Convert.ToSingle(yukseklik / 2), Convert.ToSingle(yukseklik / 2)), this.direksiyon, ScaleMode.StretchToFill, true, 0f);
+			GUIUtility.RotateAroundPivot(((float)this.direksiyonaci), new Vector2(yukseklik / 4, Screen.height - yukseklik / 4));
+			GUI.DrawTexture(new Rect(0f, yukseklik / 2, yukseklik / 2, yukseklik / 2), this.direksiyon, ScaleMode.StretchToFill, true, 0f);
 		}
 	}
 

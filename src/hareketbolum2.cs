@@ -227,7 +227,7 @@ public class hareketbolum2 : MonoBehaviour
 		GUI.skin = this.MenuSkin;
 		if (this.basarilimi) {
 			Time.timeScale = 0f;
-			GUI.Box(new Rect(0f, 0f, Convert.ToSingle(genislik), Convert.ToSingle(yukseklik)), string.Empty);
+			GUI.Box(new Rect(0f, 0f, genislik, yukseklik), string.Empty);
 			// Progress only moves forward from the current level; names must be a letter plus
 			// digits or Int32.Parse throws.
 			if (PreviewLabs.PlayerPrefs.HasKey("kacacik2")) {
@@ -240,68 +240,68 @@ public class hareketbolum2 : MonoBehaviour
 				PreviewLabs.PlayerPrefs.SetString("kacacik2", RuntimeServices.op_Addition("b", (Int32.Parse(Application.loadedLevelName.ToString().Substring(1, Application.loadedLevelName.ToString().Length - 1)) + 1).ToString()));
 				PreviewLabs.PlayerPrefs.Flush();
 			}
-			if (GUI.Button(new Rect(Convert.ToSingle(genislik / 4), Convert.ToSingle(yukseklik / 6), Convert.ToSingle(genislik / 2), Convert.ToSingle(yukseklik / 6)), "Next Level")) {
+			if (GUI.Button(new Rect(genislik / 4, yukseklik / 6, genislik / 2, yukseklik / 6), "Next Level")) {
 				// For example "b3" loads "b4", keeping the level's first letter.
 				Application.LoadLevel(RuntimeServices.op_Addition(Application.loadedLevelName.ToString().Substring(0, 1), (Int32.Parse(Application.loadedLevelName.ToString().Substring(1, Application.loadedLevelName.ToString().Length - 1)) + 1).ToString()));
 			}
-			if (GUI.Button(new Rect(Convert.ToSingle(genislik / 4), Convert.ToSingle(yukseklik / 12 * 5), Convert.ToSingle(genislik / 2), Convert.ToSingle(yukseklik / 6)), "Restart Level")) {
+			if (GUI.Button(new Rect(genislik / 4, yukseklik / 12 * 5, genislik / 2, yukseklik / 6), "Restart Level")) {
 				Application.LoadLevel(Application.loadedLevelName.ToString());
 			}
-			if (GUI.Button(new Rect(Convert.ToSingle(genislik / 4), Convert.ToSingle(yukseklik / 12 * 8), Convert.ToSingle(genislik / 2), Convert.ToSingle(yukseklik / 6)), "Main Menu")) {
+			if (GUI.Button(new Rect(genislik / 4, yukseklik / 12 * 8, genislik / 2, yukseklik / 6), "Main Menu")) {
 				Application.LoadLevel("Menu");
 			}
 			// The square link button sits in the bottom-right corner, sized from the screen width
 			// on both sides.
-			if (GUI.Button(new Rect(Convert.ToSingle(genislik / 4 * 3), Convert.ToSingle(yukseklik - genislik / 4), Convert.ToSingle(genislik / 4), Convert.ToSingle(genislik / 4)), this.yenioyun)) {
+			if (GUI.Button(new Rect(genislik / 4 * 3, yukseklik - genislik / 4, genislik / 4, genislik / 4), this.yenioyun)) {
 				Application.OpenURL("market://details?id=com.example.speeddriving3d");
 			}
 		} 
 		else {
 			if (this.kaza) {
-				GUI.Box(new Rect(0f, 0f, Convert.ToSingle(genislik), Convert.ToSingle(yukseklik)), string.Empty);
-				GUI.Label(new Rect(Convert.ToSingle(genislik / 4), Convert.ToSingle(yukseklik / 20), Convert.ToSingle(genislik / 2), Convert.ToSingle(yukseklik / 8)), "CRASHED");
-				if (GUI.Button(new Rect(Convert.ToSingle(genislik / 4), Convert.ToSingle(yukseklik / 6), Convert.ToSingle(genislik / 2), Convert.ToSingle(yukseklik / 6)), "Restart Level")) {
+				GUI.Box(new Rect(0f, 0f, genislik, yukseklik), string.Empty);
+				GUI.Label(new Rect(genislik / 4, yukseklik / 20, genislik / 2, yukseklik / 8), "CRASHED");
+				if (GUI.Button(new Rect(genislik / 4, yukseklik / 6, genislik / 2, yukseklik / 6), "Restart Level")) {
 					Application.LoadLevel(Application.loadedLevelName.ToString());
 				}
-				if (GUI.Button(new Rect(Convert.ToSingle(genislik / 4), Convert.ToSingle(yukseklik / 12 * 5), Convert.ToSingle(genislik / 2), Convert.ToSingle(yukseklik / 6)), "Main Menu")) {
+				if (GUI.Button(new Rect(genislik / 4, yukseklik / 12 * 5, genislik / 2, yukseklik / 6), "Main Menu")) {
 					Application.LoadLevel("Menu");
 				}
-				if (GUI.Button(new Rect(Convert.ToSingle(genislik / 4 * 3), Convert.ToSingle(yukseklik - genislik / 4), Convert.ToSingle(genislik / 4), Convert.ToSingle(genislik / 4)), this.yenioyun)) {
+				if (GUI.Button(new Rect(genislik / 4 * 3, yukseklik - genislik / 4, genislik / 4, genislik / 4), this.yenioyun)) {
 					Application.OpenURL("market://details?id=com.example.speeddriving3d");
 				}
 			} 
 			else {
 				if (this.pausemi) {
-					GUI.Box(new Rect(0f, 0f, Convert.ToSingle(genislik), Convert.ToSingle(yukseklik)), string.Empty);
-					if (GUI.Button(new Rect(Convert.ToSingle(genislik / 4), Convert.ToSingle(yukseklik / 6), Convert.ToSingle(genislik / 2), Convert.ToSingle(yukseklik / 6)), "Resume Game")) {
+					GUI.Box(new Rect(0f, 0f, genislik, yukseklik), string.Empty);
+					if (GUI.Button(new Rect(genislik / 4, yukseklik / 6, genislik / 2, yukseklik / 6), "Resume Game")) {
 						Time.timeScale = 1f;
 						this.pausemi = false;
 					}
-					if (GUI.Button(new Rect(Convert.ToSingle(genislik / 4), Convert.ToSingle(yukseklik / 12 * 5), Convert.ToSingle(genislik / 2), Convert.ToSingle(yukseklik / 6)), "Restart Game")) {
+					if (GUI.Button(new Rect(genislik / 4, yukseklik / 12 * 5, genislik / 2, yukseklik / 6), "Restart Game")) {
 						Application.LoadLevel(Application.loadedLevelName.ToString());
 						this.pausemi = false;
 					}
-					if (GUI.Button(new Rect(Convert.ToSingle(genislik / 4), Convert.ToSingle(yukseklik / 12 * 8), Convert.ToSingle(genislik / 2), Convert.ToSingle(yukseklik / 6)), "Main Menu")) {
+					if (GUI.Button(new Rect(genislik / 4, yukseklik / 12 * 8, genislik / 2, yukseklik / 6), "Main Menu")) {
 						// timeScale is static, so it is restored before leaving.
 						Application.LoadLevel("Menu");
 						Time.timeScale = 1f;
 						this.pausemi = false;
 					}
-					if (GUI.Button(new Rect(Convert.ToSingle(genislik / 4 * 3), Convert.ToSingle(yukseklik - genislik / 4), Convert.ToSingle(genislik / 4), Convert.ToSingle(genislik / 4)), this.yenioyun)) {
+					if (GUI.Button(new Rect(genislik / 4 * 3, yukseklik - genislik / 4, genislik / 4, genislik / 4), this.yenioyun)) {
 						Application.OpenURL("market://details?id=com.example.speeddriving3d");
 					}
 				}
 			}
 		}
 		if (false == (this.pausemi || (this.kaza || this.basarilimi))) {
-			GUI.Button(new Rect(Convert.ToSingle(genislik * 6 / 7), Convert.ToSingle(yukseklik * 3 / 4), Convert.ToSingle(genislik / 7), Convert.ToSingle(yukseklik / 4)), this.frenTexture);
-			if (GUI.Button(new Rect(10f, 10f, Convert.ToSingle(genislik / 12), Convert.ToSingle(genislik / 12)), this.pause)) {
+			GUI.Button(new Rect(genislik * 6 / 7, yukseklik * 3 / 4, genislik / 7, yukseklik / 4), this.frenTexture);
+			if (GUI.Button(new Rect(10f, 10f, genislik / 12, genislik / 12), this.pause)) {
 				this.pausemi = true;
 				Time.timeScale = 0f;
 			}
 			// Rotates the wheel texture drawn below about its centre by the steering angle.
-			GUIUtility.RotateAroundPivot(((float)this.direksiyonaci), new Vector2(Convert.ToSingle(yukseklik / 4), Convert.ToSingle(Screen.height - yukseklik / 4)));
-			GUI.DrawTexture(new Rect(0f, Convert.ToSingle(yukseklik / 2), Convert.ToSingle(yukseklik / 2), Convert.ToSingle(yukseklik / 2)), this.direksiyon, ScaleMode.StretchToFill, true, 0f);
+			GUIUtility.RotateAroundPivot(((float)this.direksiyonaci), new Vector2(yukseklik / 4, Screen.height - yukseklik / 4));
+			GUI.DrawTexture(new Rect(0f, yukseklik / 2, yukseklik / 2, yukseklik / 2), this.direksiyon, ScaleMode.StretchToFill, true, 0f);
 		}
 	}
 
