@@ -32,7 +32,7 @@ public class a : MonoBehaviour {
 	void  aracolustur () {
 		// The spawn point and the car model are drawn separately, so any of the three cars can
 		// appear at any of the three points.
-		kac = ((int) Random.Range (0, 3));
+		kac = Random.Range (0, 3);
 		Instantiate (arabalar[Random.Range(0, 3)],new Vector3(nereler[kac].transform.position.x, 44.86402f, nereler[kac].transform.position.z),Quaternion.identity);
 	}
 }

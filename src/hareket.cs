@@ -89,13 +89,11 @@ public class hareket : MonoBehaviour{
 					// degrees becomes 90, so the car leaves the turn axis-aligned.
 					if (transform.rotation.eulerAngles.y < 360) {
 						if (transform.rotation.eulerAngles.y > 340) {
-							int
-								f = 360;
 							Quaternion
 								g = transform.rotation;
 							Vector3
 								u = g.eulerAngles;
-							u.y = f;
+							u.y = 360;
 							g.eulerAngles = u;
 							transform.rotation = g;
 						}
@@ -104,13 +102,11 @@ public class hareket : MonoBehaviour{
 			 
 					if (transform.rotation.eulerAngles.y < 110) {
 						if (transform.rotation.eulerAngles.y > 70) {
-							int
-								f = 90;
 							Quaternion
 								g = transform.rotation;
 							Vector3
 								u = g.eulerAngles;
-							u.y = f;
+							u.y = 90;
 							g.eulerAngles = u;
 							transform.rotation = g;
 						}
@@ -118,13 +114,11 @@ public class hareket : MonoBehaviour{
 					if (transform.rotation.eulerAngles.y < 280) {
 						if (transform.rotation.eulerAngles.y > 260) {
 					 
-							int
-								f = 270;
 							Quaternion
 								g = transform.rotation;
 							Vector3
 								u = g.eulerAngles;
-							u.y = f;
+							u.y = 270;
 							g.eulerAngles = u;
 							transform.rotation = g;
 						}
@@ -132,13 +126,11 @@ public class hareket : MonoBehaviour{
 					if (transform.rotation.eulerAngles.y < 200) {
 						if (transform.rotation.eulerAngles.y > 160) {
 					 
-							int
-								f = 180;
 							Quaternion
 								g = transform.rotation;
 							Vector3
 								u = g.eulerAngles;
-							u.y = f;
+							u.y = 180;
 							g.eulerAngles = u;
 							transform.rotation = g;
 						}
@@ -146,13 +138,11 @@ public class hareket : MonoBehaviour{
 					if (transform.rotation.eulerAngles.y < 20) {
 						if (transform.rotation.eulerAngles.y > 0) {
 					 
-							int
-								f = 0;
 							Quaternion
 								g = transform.rotation;
 							Vector3
 								u = g.eulerAngles;
-							u.y = f;
+							u.y = 0;
 							g.eulerAngles = u;
 							transform.rotation = g;
 						}
@@ -188,13 +178,11 @@ public class hareket : MonoBehaviour{
 		}
 		
 		else if (other.gameObject.name.Equals ("geridon")){
-			int
-				f = 180;
 			Quaternion
 				g = transform.rotation;
 			Vector3
 				u = g.eulerAngles;
-			u.y = f;
+			u.y = 180;
 			g.eulerAngles = u;
 			transform.rotation = g;
 			

@@ -26,11 +26,9 @@ public class ilerigeri : MonoBehaviour
         // Amplitude is always 1 unit; nekadarilerigeri only sets frequency, multiplied by 10 (e.g.
         // 0.5 gives 5 rad/s).
         double pos = x + Mathf.Sin((float) (Time.time * nekadarilerigeri * 10));
-        Vector3 tmpVector1 = transform.position;
-        float tmpFloat1 = (float) pos;
-        tmpVector1.z = tmpFloat1;
-        Vector3 tmpVector2 = tmpVector1;
-        this.transform.position = tmpVector2;
+        Vector3 konum = transform.position;
+        konum.z = (float) pos;
+        this.transform.position = konum;
     }
 
     public virtual void  Main()

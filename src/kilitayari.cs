@@ -22,9 +22,8 @@ public class kilitayari : MonoBehaviour
 
     public virtual void  Awake()
     {
-        bool boolean1 = true;
         // With no saved key, the default of 1 means no "k" markers are hidden.
-        if (PlayerPrefs.HasKey("kacacik") == boolean1)
+        if (PlayerPrefs.HasKey("kacacik"))
         {
             kacacik = PlayerPrefs.GetInt("kacacik");
             PlayerPrefs.Flush();
@@ -36,7 +35,7 @@ public class kilitayari : MonoBehaviour
                 GameObject.Find(RuntimeServices.op_Addition("k", i.ToString())).active = false;
             }
         }
-        if (PlayerPrefs.HasKey("kacacik2") == boolean1)
+        if (PlayerPrefs.HasKey("kacacik2"))
         {
             kacacik2 = PlayerPrefs.GetString("kacacik2");
             PlayerPrefs.Flush();

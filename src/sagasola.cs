@@ -24,11 +24,9 @@ public class sagasola : MonoBehaviour
         // Unlike ilerigeri, there is no factor of 10 here, so nekadarsagasola is the angular speed
         // in rad/s.
         double pos = x + Mathf.Sin((float) (Time.time * nekadarsagasola));
-        Vector3 tmpVector1 = transform.position;
-        float tmpFloat1 = (float) pos;
-        tmpVector1.x = tmpFloat1;
-        Vector3 tmpVector2 = tmpVector1;
-        this.transform.position = tmpVector2;
+        Vector3 konum = transform.position;
+        konum.x = (float) pos;
+        this.transform.position = konum;
     }
 
     public virtual void  Main()

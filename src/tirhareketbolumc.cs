@@ -145,12 +145,9 @@ public class tirhareketbolumc : MonoBehaviour
                     hiz = hiz - 0.002f;
             }
             // Keeps the city backdrop a fixed 146 units ahead of the truck on z.
-            float tmpFloat1 = transform.position.z + 146;
-            Vector3 tmpVector1 = sehirresmi.transform.position;
-            float tmpFloat2 = (float) tmpFloat1;
-            tmpVector1.z = tmpFloat2;
-            Vector3 tmpVector2 = tmpVector1;
-            sehirresmi.transform.position = tmpVector2;
+            Vector3 sehirkonumu = sehirresmi.transform.position;
+            sehirkonumu.z = transform.position.z + 146;
+            sehirresmi.transform.position = sehirkonumu;
             // The truck model's local down axis is its direction of travel; at the top speed of
             // 0.35 that is 35 units per second.
             transform.Translate(Vector3.down * (float) hiz * 100 * Time.deltaTime, Space.Self);

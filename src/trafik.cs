@@ -36,7 +36,6 @@ public class trafik : MonoBehaviour
 
     public virtual void  Start()
     {
-        bool boolean1 = true;
         script1a = (trafikisigikupu) trafikkupu1a.GetComponent("trafikisigikupu");
         script2a = (trafikisigikupu) trafikkupu2a.GetComponent("trafikisigikupu");
         script1b = (trafikisigikupu) trafikkupu1b.GetComponent("trafikisigikupu");
@@ -45,7 +44,7 @@ public class trafik : MonoBehaviour
         script2c = (trafikisigikupu) trafikkupu2c.GetComponent("trafikisigikupu");
         // The starting phase is taken from which of set 1's lamps is active in the scene. If
         // neither is, no cubes are set and kirmizimi1 stays false.
-        if (kirmizi1.active == boolean1)
+        if (kirmizi1.active)
         {
             kirmizimi1 = true;
             script1a.rengikirmiziyap();
@@ -55,7 +54,7 @@ public class trafik : MonoBehaviour
             script1c.rengikirmiziyap();
             script2c.rengiyesilyap();
         }
-        else if (yesil1.active == boolean1)
+        else if (yesil1.active)
         {
             kirmizimi1 = false;
             script1a.rengiyesilyap();

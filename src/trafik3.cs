@@ -50,7 +50,6 @@ private bool kirmizimi2;
 /// Every trafikkupu field must be assigned in the inspector, or the GetComponent calls throw.
 /// </summary>
 void  Start (){
-    const bool TRUE = true;
 		script1a    = (trafikisigikupu)trafikkupu1a.GetComponent("trafikisigikupu");
 		script2a    = (trafikisigikupu)trafikkupu2a.GetComponent("trafikisigikupu");
 
@@ -67,7 +66,7 @@ void  Start (){
 		// The starting phase is read from which visible light is on in the scene. If neither
 		// kirmizi1 nor yesil1 is active, hangiisik stays 0 and no cube gets a colour until the
 		// first tick.
-		if ( kirmizi1.active==TRUE )
+		if ( kirmizi1.active )
 		{
 			// When red 1 shows, group 2 starts green. hangiisik 0 means the next tick turns group
 			// 1 green.
@@ -83,7 +82,7 @@ void  Start (){
 			script3c.rengikirmiziyap();
 		
 		}
-		else if ( yesil1.active==TRUE ){
+		else if ( yesil1.active ){
 			// When green 1 shows, group 1 starts green. hangiisik 1 means the next tick hands
 			// green to group 2.
 			hangiisik=1;
