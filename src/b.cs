@@ -244,23 +244,23 @@ public class b : MonoBehaviour
 			// level never lowers progress, and a missing key starts at the next level. This runs
 			// every OnGUI call while the complete screen is up.
 			if (PreviewLabs.PlayerPrefs.HasKey("kacacik2")) {
-				if (PreviewLabs.PlayerPrefs.GetString("kacacik2") == Application.loadedLevelName.ToString()) {
-					PreviewLabs.PlayerPrefs.SetString("kacacik2", RuntimeServices.op_Addition("b", (Int32.Parse(Application.loadedLevelName.ToString().Substring(1, Application.loadedLevelName.ToString().Length - 1)) + 1).ToString()));
+				if (PreviewLabs.PlayerPrefs.GetString("kacacik2") == Application.loadedLevelName) {
+					PreviewLabs.PlayerPrefs.SetString("kacacik2", RuntimeServices.op_Addition("b", (Int32.Parse(Application.loadedLevelName.Substring(1, Application.loadedLevelName.Length - 1)) + 1).ToString()));
 					PreviewLabs.PlayerPrefs.Flush();
 				}
 			} else {
-				PreviewLabs.PlayerPrefs.SetString("kacacik2", RuntimeServices.op_Addition("b", (Int32.Parse(Application.loadedLevelName.ToString().Substring(1, Application.loadedLevelName.ToString().Length - 1)) + 1).ToString()));
+				PreviewLabs.PlayerPrefs.SetString("kacacik2", RuntimeServices.op_Addition("b", (Int32.Parse(Application.loadedLevelName.Substring(1, Application.loadedLevelName.Length - 1)) + 1).ToString()));
 				PreviewLabs.PlayerPrefs.Flush();
 			}
 			if (GUI.Button(new Rect(genislik / 4, yukseklik / 6, genislik / 2, yukseklik / 6), "Next Level")) {
 				// Next level keeps the first letter and adds one to the number, so "b7" loads
 				// "b8".
-				Application.LoadLevel(RuntimeServices.op_Addition(Application.loadedLevelName.ToString().Substring(0, 1), (Int32.Parse(Application.loadedLevelName.ToString().Substring(1, Application.loadedLevelName.ToString().Length - 1)) + 1).ToString()));
+				Application.LoadLevel(RuntimeServices.op_Addition(Application.loadedLevelName.Substring(0, 1), (Int32.Parse(Application.loadedLevelName.Substring(1, Application.loadedLevelName.Length - 1)) + 1).ToString()));
 			}
 			// The box heights are yukseklik/6, stacked at 2/12, 5/12 and 8/12 of the height so they
 			// do not overlap.
 			if (GUI.Button(new Rect(genislik / 4, yukseklik / 12 * 5, genislik / 2, yukseklik / 6), "Restart Level")) {
-				Application.LoadLevel(Application.loadedLevelName.ToString());
+				Application.LoadLevel(Application.loadedLevelName);
 			}
 			if (GUI.Button(new Rect(genislik / 4, yukseklik / 12 * 8, genislik / 2, yukseklik / 6), "Main Menu")) {
 				Application.LoadLevel("Menu");
@@ -270,7 +270,7 @@ public class b : MonoBehaviour
 				GUI.Box(new Rect(0f, 0f, genislik, yukseklik), string.Empty);
 				GUI.Label(new Rect(genislik / 4, yukseklik / 20, genislik / 2, yukseklik / 8), "CRASHED");
 				if (GUI.Button(new Rect(genislik / 4, yukseklik / 6, genislik / 2, yukseklik / 6), "Restart Level")) {
-					Application.LoadLevel(Application.loadedLevelName.ToString());
+					Application.LoadLevel(Application.loadedLevelName);
 				}
 				if (GUI.Button(new Rect(genislik / 4, yukseklik / 12 * 5, genislik / 2, yukseklik / 6), "Main Menu")) {
 					Application.LoadLevel("Menu");
@@ -283,7 +283,7 @@ public class b : MonoBehaviour
 						this.pausemi = false;
 					}
 					if (GUI.Button(new Rect(genislik / 4, yukseklik / 12 * 5, genislik / 2, yukseklik / 6), "Restart Game")) {
-						Application.LoadLevel(Application.loadedLevelName.ToString());
+						Application.LoadLevel(Application.loadedLevelName);
 						this.pausemi = false;
 					}
 					if (GUI.Button(new Rect(genislik / 4, yukseklik / 12 * 8, genislik / 2, yukseklik / 6), "Main Menu")) {

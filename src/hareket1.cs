@@ -92,8 +92,8 @@ public class hareket1 : MonoBehaviour {
 		// The countdown text set in the scene must be a plain integer, or int.Parse throws.
 		// sayigeri counts down from it and ilksayi keeps it, so ilksayi - sayigeri is the elapsed
 		// seconds shown when the level is completed.
-		sayigeri = int.Parse( countdown.text.ToString() );
-		ilksayi = int.Parse( countdown.text.ToString() );
+		sayigeri = int.Parse( countdown.text );
+		ilksayi = int.Parse( countdown.text );
 	}
 
 	public void Awake()
@@ -530,26 +530,26 @@ public class hareket1 : MonoBehaviour {
 				// The saved progress only advances when the current level is the highest one
 				// reached. Replaying an earlier level never lowers it. Level scene names must be
 				// integers for the parsing here and for Next Level.
-				if( PlayerPrefs.GetInt("kacacik") == int.Parse( Application.loadedLevelName.ToString() ) )
+				if( PlayerPrefs.GetInt("kacacik") == int.Parse( Application.loadedLevelName ) )
 				{
-					PlayerPrefs.SetInt("kacacik", int.Parse( Application.loadedLevelName.ToString() ) + 1 );
+					PlayerPrefs.SetInt("kacacik", int.Parse( Application.loadedLevelName ) + 1 );
 					PlayerPrefs.Flush();
 				}
 			}
 			else
 			{
-				PlayerPrefs.SetInt("kacacik", int.Parse( Application.loadedLevelName.ToString() ) + 1 );
+				PlayerPrefs.SetInt("kacacik", int.Parse( Application.loadedLevelName ) + 1 );
 				PlayerPrefs.Flush();
 			}
 
 			GUI.Label(new Rect(0,yukseklik/20,genislik,yukseklik/8), "COMPLETED IN " + (ilksayi-sayigeri).ToString() + " SECONDS");
 			if(GUI.Button(new Rect(genislik/4,yukseklik/6,genislik/2,yukseklik/6),"Next Level"))
 			{
-				Application.LoadLevel((int.Parse( Application.loadedLevelName.ToString() ) + 1).ToString() );
+				Application.LoadLevel((int.Parse( Application.loadedLevelName ) + 1).ToString() );
 			}
 			if(GUI.Button(new Rect(genislik/4,yukseklik/12*5,genislik/2,yukseklik/6),"Restart Level"))
 			{
-				Application.LoadLevel(Application.loadedLevelName.ToString());
+				Application.LoadLevel(Application.loadedLevelName);
 			}
 			if(GUI.Button(new Rect(genislik/4,yukseklik/12*8,genislik/2,yukseklik/6),"Main Menu"))
 			{
@@ -566,7 +566,7 @@ public class hareket1 : MonoBehaviour {
 			GUI.Label(new Rect(genislik/4,yukseklik/20,genislik/2,yukseklik/8), "CRASHED");
 			if(GUI.Button(new Rect(genislik/4,yukseklik/6,genislik/2,yukseklik/6),"Restart Level"))
 			{
-				Application.LoadLevel(Application.loadedLevelName.ToString());
+				Application.LoadLevel(Application.loadedLevelName);
 			}
 			if(GUI.Button(new Rect(genislik/4,yukseklik/12*5,genislik/2,yukseklik/6),"Main Menu"))
 			{
@@ -587,7 +587,7 @@ public class hareket1 : MonoBehaviour {
 			}
 			if(GUI.Button(new Rect(genislik/4,yukseklik/12*5,genislik/2,yukseklik/6),"Restart Game"))
 			{
-				Application.LoadLevel(Application.loadedLevelName.ToString());
+				Application.LoadLevel(Application.loadedLevelName);
 				pausemi=false;
 			}
 			if(GUI.Button(new Rect(genislik/4,yukseklik/12*8,genislik/2,yukseklik/6),"Main Menu"))
@@ -607,7 +607,7 @@ public class hareket1 : MonoBehaviour {
 			GUI.Label(new Rect(genislik/4,yukseklik/20,genislik/2,yukseklik/8), "Time is Over");
 			if(GUI.Button(new Rect(genislik/4,yukseklik/6,genislik/2,yukseklik/6),"Restart Level"))
 			{
-				Application.LoadLevel(Application.loadedLevelName.ToString());
+				Application.LoadLevel(Application.loadedLevelName);
 			}
 			if(GUI.Button(new Rect(genislik/4,yukseklik/12*5,genislik/2,yukseklik/6),"Main Menu"))
 			{

@@ -231,21 +231,21 @@ public class hareketbolum2 : MonoBehaviour
 			// Progress only moves forward from the current level; names must be a letter plus
 			// digits or Int32.Parse throws.
 			if (PreviewLabs.PlayerPrefs.HasKey("kacacik2")) {
-				if (PreviewLabs.PlayerPrefs.GetString("kacacik2") == Application.loadedLevelName.ToString()) {
-					PreviewLabs.PlayerPrefs.SetString("kacacik2", RuntimeServices.op_Addition("b", (Int32.Parse(Application.loadedLevelName.ToString().Substring(1, Application.loadedLevelName.ToString().Length - 1)) + 1).ToString()));
+				if (PreviewLabs.PlayerPrefs.GetString("kacacik2") == Application.loadedLevelName) {
+					PreviewLabs.PlayerPrefs.SetString("kacacik2", RuntimeServices.op_Addition("b", (Int32.Parse(Application.loadedLevelName.Substring(1, Application.loadedLevelName.Length - 1)) + 1).ToString()));
 					PreviewLabs.PlayerPrefs.Flush();
 				}
 			} 
 			else {
-				PreviewLabs.PlayerPrefs.SetString("kacacik2", RuntimeServices.op_Addition("b", (Int32.Parse(Application.loadedLevelName.ToString().Substring(1, Application.loadedLevelName.ToString().Length - 1)) + 1).ToString()));
+				PreviewLabs.PlayerPrefs.SetString("kacacik2", RuntimeServices.op_Addition("b", (Int32.Parse(Application.loadedLevelName.Substring(1, Application.loadedLevelName.Length - 1)) + 1).ToString()));
 				PreviewLabs.PlayerPrefs.Flush();
 			}
 			if (GUI.Button(new Rect(genislik / 4, yukseklik / 6, genislik / 2, yukseklik / 6), "Next Level")) {
 				// For example "b3" loads "b4", keeping the level's first letter.
-				Application.LoadLevel(RuntimeServices.op_Addition(Application.loadedLevelName.ToString().Substring(0, 1), (Int32.Parse(Application.loadedLevelName.ToString().Substring(1, Application.loadedLevelName.ToString().Length - 1)) + 1).ToString()));
+				Application.LoadLevel(RuntimeServices.op_Addition(Application.loadedLevelName.Substring(0, 1), (Int32.Parse(Application.loadedLevelName.Substring(1, Application.loadedLevelName.Length - 1)) + 1).ToString()));
 			}
 			if (GUI.Button(new Rect(genislik / 4, yukseklik / 12 * 5, genislik / 2, yukseklik / 6), "Restart Level")) {
-				Application.LoadLevel(Application.loadedLevelName.ToString());
+				Application.LoadLevel(Application.loadedLevelName);
 			}
 			if (GUI.Button(new Rect(genislik / 4, yukseklik / 12 * 8, genislik / 2, yukseklik / 6), "Main Menu")) {
 				Application.LoadLevel("Menu");
@@ -261,7 +261,7 @@ public class hareketbolum2 : MonoBehaviour
 				GUI.Box(new Rect(0f, 0f, genislik, yukseklik), string.Empty);
 				GUI.Label(new Rect(genislik / 4, yukseklik / 20, genislik / 2, yukseklik / 8), "CRASHED");
 				if (GUI.Button(new Rect(genislik / 4, yukseklik / 6, genislik / 2, yukseklik / 6), "Restart Level")) {
-					Application.LoadLevel(Application.loadedLevelName.ToString());
+					Application.LoadLevel(Application.loadedLevelName);
 				}
 				if (GUI.Button(new Rect(genislik / 4, yukseklik / 12 * 5, genislik / 2, yukseklik / 6), "Main Menu")) {
 					Application.LoadLevel("Menu");
@@ -278,7 +278,7 @@ public class hareketbolum2 : MonoBehaviour
 						this.pausemi = false;
 					}
 					if (GUI.Button(new Rect(genislik / 4, yukseklik / 12 * 5, genislik / 2, yukseklik / 6), "Restart Game")) {
-						Application.LoadLevel(Application.loadedLevelName.ToString());
+						Application.LoadLevel(Application.loadedLevelName);
 						this.pausemi = false;
 					}
 					if (GUI.Button(new Rect(genislik / 4, yukseklik / 12 * 8, genislik / 2, yukseklik / 6), "Main Menu")) {

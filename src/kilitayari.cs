@@ -41,7 +41,7 @@ public class kilitayari : MonoBehaviour
             PlayerPrefs.Flush();
             // The saved value is a one-letter prefix plus a number, e.g. "b3" gives 3 and hides
             // kb2 and kb3.
-            for (int j = 2; j <= int.Parse(kacacik2.ToString().Substring(1, kacacik2.ToString().Length - 1)); j++)
+            for (int j = 2; j <= int.Parse(kacacik2.Substring(1, kacacik2.Length - 1)); j++)
             {
                 GameObject.Find(RuntimeServices.op_Addition("kb", j.ToString())).active = false;
             }

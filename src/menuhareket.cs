@@ -137,7 +137,7 @@ public class menuhareket : MonoBehaviour
                     {
                         // Any other hit collider is treated as a scene name, so level objects must
                         // be named exactly after their scenes.
-                        Application.LoadLevel(hit_1.collider.gameObject.name.ToString());
+                        Application.LoadLevel(hit_1.collider.gameObject.name);
                     }
                 }
             }

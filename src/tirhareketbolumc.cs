@@ -199,7 +199,7 @@ public class tirhareketbolumc : MonoBehaviour
             GUI.Label(new Rect(genislik / 4, yukseklik / 20, genislik / 2, yukseklik / 8), RuntimeServices.op_Addition(uzaklik.ToString(), " coins"));
             if (GUI.Button(new Rect(genislik / 4, yukseklik / 6, genislik / 2, yukseklik / 6), "Restart Level"))
             {
-                Application.LoadLevel(Application.loadedLevelName.ToString());
+                Application.LoadLevel(Application.loadedLevelName);
             }
             if (GUI.Button(new Rect(genislik / 4, yukseklik / 12 * 5, genislik / 2, yukseklik / 6), "Main Menu"))
             {
@@ -218,7 +218,7 @@ public class tirhareketbolumc : MonoBehaviour
             }
             if (GUI.Button(new Rect(genislik / 4, yukseklik / 12 * 5, genislik / 2, yukseklik / 6), "Restart Game"))
             {
-                Application.LoadLevel(Application.loadedLevelName.ToString());
+                Application.LoadLevel(Application.loadedLevelName);
                 pausemi = false;
             }
             if (GUI.Button(new Rect(genislik / 4, yukseklik / 12 * 8, genislik / 2, yukseklik / 6), "Main Menu"))
