@@ -89,62 +89,52 @@ public class hareket : MonoBehaviour{
 					// degrees becomes 90, so the car leaves the turn axis-aligned.
 					if (transform.rotation.eulerAngles.y < 360) {
 						if (transform.rotation.eulerAngles.y > 340) {
-							Quaternion
-								g = transform.rotation;
-							Vector3
-								u = g.eulerAngles;
-							u.y = 360;
-							g.eulerAngles = u;
-							transform.rotation = g;
+							Quaternion donus = transform.rotation;
+							Vector3 acilar = donus.eulerAngles;
+							acilar.y = 360;
+							donus.eulerAngles = acilar;
+							transform.rotation = donus;
 						}
 					}
 			 
 			 
 					if (transform.rotation.eulerAngles.y < 110) {
 						if (transform.rotation.eulerAngles.y > 70) {
-							Quaternion
-								g = transform.rotation;
-							Vector3
-								u = g.eulerAngles;
-							u.y = 90;
-							g.eulerAngles = u;
-							transform.rotation = g;
+							Quaternion donus = transform.rotation;
+							Vector3 acilar = donus.eulerAngles;
+							acilar.y = 90;
+							donus.eulerAngles = acilar;
+							transform.rotation = donus;
 						}
 					}
 					if (transform.rotation.eulerAngles.y < 280) {
 						if (transform.rotation.eulerAngles.y > 260) {
 					 
-							Quaternion
-								g = transform.rotation;
-							Vector3
-								u = g.eulerAngles;
-							u.y = 270;
-							g.eulerAngles = u;
-							transform.rotation = g;
+							Quaternion donus = transform.rotation;
+							Vector3 acilar = donus.eulerAngles;
+							acilar.y = 270;
+							donus.eulerAngles = acilar;
+							transform.rotation = donus;
 						}
 					}
 					if (transform.rotation.eulerAngles.y < 200) {
 						if (transform.rotation.eulerAngles.y > 160) {
 					 
-							Quaternion
-								g = transform.rotation;
-							Vector3
-								u = g.eulerAngles;
-							u.y = 180;
-							g.eulerAngles = u;
-							transform.rotation = g;
+							Quaternion donus = transform.rotation;
+							Vector3 acilar = donus.eulerAngles;
+							acilar.y = 180;
+							donus.eulerAngles = acilar;
+							transform.rotation = donus;
 						}
 					}
 					if (transform.rotation.eulerAngles.y < 20) {
 						if (transform.rotation.eulerAngles.y > 0) {
 					 
-							Quaternion
-								g = transform.rotation;
-							Vector3
-								u = g.eulerAngles;
-							u.y = 0;
-							g.eulerAngles = u;
-							transform.rotation = g;
+							Quaternion donus = transform.rotation;
+							Vector3 acilar = donus.eulerAngles;
+							acilar.y = 0;
+							donus.eulerAngles = acilar;
+							transform.rotation = donus;
 						}
 					}
 			 
@@ -178,13 +168,11 @@ public class hareket : MonoBehaviour{
 		}
 		
 		else if (other.gameObject.name.Equals ("geridon")){
-			Quaternion
-				g = transform.rotation;
-			Vector3
-				u = g.eulerAngles;
-			u.y = 180;
-			g.eulerAngles = u;
-			transform.rotation = g;
+			Quaternion donus = transform.rotation;
+			Vector3 acilar = donus.eulerAngles;
+			acilar.y = 180;
+			donus.eulerAngles = acilar;
+			transform.rotation = donus;
 			
 		}else if (other.gameObject.name.Equals ("bos")){
 			return;
