@@ -88,38 +88,38 @@ public class menuhareket : MonoBehaviour
         {
             if (deger == 0)
             {
-                RaycastHit hit_1 = new RaycastHit();
-                Ray ray1 = kamera.ScreenPointToRay(new Vector3(Input.GetTouch(0).position.x, Input.GetTouch(0).position.y, 0));
+                RaycastHit hit;
+                Ray ray = kamera.ScreenPointToRay(new Vector3(Input.GetTouch(0).position.x, Input.GetTouch(0).position.y, 0));
                 // Only colliders within 100 units of the camera count.
-                if (Physics.Raycast(ray1, out hit_1, 100))
+                if (Physics.Raycast(ray, out hit, 100))
                 {
                     // Collider names act as button ids: 42, 43 and 40/41 pan the camera, 44 loads
                     // scene "c", 47 opens a store page, 45 and 46 start purchases.
-                    if (hit_1.collider.gameObject.name == "43")
+                    if (hit.collider.gameObject.name == "43")
                     {
                         hangisi = sagkamerayeri;
                     }
-                    else if (hit_1.collider.gameObject.name == "42")
+                    else if (hit.collider.gameObject.name == "42")
                     {
                         hangisi = solkamerayeri;
                     }
-                    else if (hit_1.collider.gameObject.name == "44")
+                    else if (hit.collider.gameObject.name == "44")
                     {
                         Application.LoadLevel("c");
                     }
-                    else if (hit_1.collider.gameObject.name == "40")
+                    else if (hit.collider.gameObject.name == "40")
                     {
                         hangisi = anakamerayeri;
                     }
-                    else if (hit_1.collider.gameObject.name == "41")
+                    else if (hit.collider.gameObject.name == "41")
                     {
                         hangisi = anakamerayeri;
                     }
-                    else if (hit_1.collider.gameObject.name == "47")
+                    else if (hit.collider.gameObject.name == "47")
                     {
                         Application.OpenURL("market://details?id=com.example.speeddriving3d");
                     }
-                    else if (hit_1.collider.gameObject.name == "45")
+                    else if (hit.collider.gameObject.name == "45")
                     {
                         // The purchase kind is saved and flushed before the purchase call, so the
                         // value is on disk before that call runs.
@@ -127,7 +127,7 @@ public class menuhareket : MonoBehaviour
                         PlayerPrefs.Flush();
                         removeads.removeAds();
                     }
-                    else if (hit_1.collider.gameObject.name == "46")
+                    else if (hit.collider.gameObject.name == "46")
                     {
                         PlayerPrefs.SetInt("neyetik", 1);
                         PlayerPrefs.Flush();
@@ -137,7 +137,7 @@ public class menuhareket : MonoBehaviour
                     {
                         // Any other hit collider is treated as a scene name, so level objects must
                         // be named exactly after their scenes.
-                        Application.LoadLevel(hit_1.collider.gameObject.name);
+                        Application.LoadLevel(hit.collider.gameObject.name);
                     }
                 }
             }

@@ -159,17 +159,17 @@ public class tirhareketbolumc : MonoBehaviour
 
     public virtual void  FixedUpdate()
     {
-        Vector3 test = Vector3.zero;
+        Vector3 egim = Vector3.zero;
         // Tilting the device sideways shows up as acceleration.y in landscape; it is negated so
         // the steering direction matches the tilt.
-        test.x = - Input.acceleration.y;
+        egim.x = - Input.acceleration.y;
 
-        this.lastik1.transform.localEulerAngles = new Vector3(0, 0, test.x * 60);
-        this.lastik3.transform.localEulerAngles = new Vector3(0, 0, test.x * 60);
+        this.lastik1.transform.localEulerAngles = new Vector3(0, 0, egim.x * 60);
+        this.lastik3.transform.localEulerAngles = new Vector3(0, 0, egim.x * 60);
         // Turn rate grows with speed, so a stopped truck does not turn at all.
-        transform.RotateAround(silindir.transform.position, new Vector3(0, 1, 0), (float) (test.x * hiz * 10));
+        transform.RotateAround(silindir.transform.position, new Vector3(0, 1, 0), (float) (egim.x * hiz * 10));
         // Swings the trailer lock the opposite way at 0.3 of the turn rate.
-        tirkasasikiliti.transform.RotateAround(silindir.transform.position, new Vector3(0, 1, 0), (float) (test.x * hiz * - 3));
+        tirkasasikiliti.transform.RotateAround(silindir.transform.position, new Vector3(0, 1, 0), (float) (egim.x * hiz * - 3));
     }
 
     public virtual void  OnGUI()
@@ -263,14 +263,14 @@ public class tirhareketbolumc : MonoBehaviour
     /// </summary>
     public virtual void  onunebak()
     {
-        RaycastHit hit_1 = new RaycastHit();
-        Vector3 direction_1 = new Vector3();
-        direction_1 = this.ondekiaracasinyal.transform.TransformDirection(Vector3.forward);
-        if (Physics.Raycast(this.ondekiaracasinyal.transform.position, direction_1, out hit_1))
+        RaycastHit onundeki;
+        Vector3 ileri;
+        ileri = this.ondekiaracasinyal.transform.TransformDirection(Vector3.forward);
+        if (Physics.Raycast(this.ondekiaracasinyal.transform.position, ileri, out onundeki))
         {
-            if (! (hit_1.distance >= 10))
+            if (! (onundeki.distance >= 10))
             {
-                ondekiaraba = hit_1.collider.gameObject;
+                ondekiaraba = onundeki.collider.gameObject;
                 // Whatever is hit must have a BolumccKendiHareket component, or this throws.
                 script = (BolumccKendiHareket) ondekiaraba.GetComponent("BolumccKendiHareket");
                 script.hizlan();
