@@ -20,14 +20,14 @@ private trafikisigikupu	script1c;
 public GameObject trafikkupu1c;
 private trafikisigikupu	script2c;
 public GameObject trafikkupu2c;
-//diðer taraf kuplerimiz
+//diğer taraf kuplerimiz
 private trafikisigikupu	script3a;
 public GameObject trafikkupu3a;
 private trafikisigikupu	script3b;
 public GameObject trafikkupu3b;	
 private trafikisigikupu	script3c;
 public GameObject trafikkupu3c;
-//en alttaki kontrol yani hangi ýþýk.
+//en alttaki kontrol yani hangi ışık.
 public int hangiisik;
 
 public GameObject kirmizi1;
@@ -102,7 +102,7 @@ void  Start (){
 		InvokeRepeating("isikyonetimi",10,10);
 	}
 	
-	//trafik isýðýný yönetir on saniyede bir
+	//trafik isığını yönetir on saniyede bir
 	void  isikyonetimi (){
 
 		// hangiisik names the group that turns green on this tick minus one: 0 gives group 1, 1

@@ -8,10 +8,10 @@ public class trafikisigikupu : MonoBehaviour{
 public bool isikrengi;
 
 
-//aracýn ýþýk scriptine ulaþmasý için gerekli olan deðiþkenler.
+//aracın ışık scriptine ulaşması için gerekli olan değişkenler.
 private hareket	script;
 private GameObject araba;
-//ýçindemi
+//ıçindemi
 public bool icindemi;
 
 /// <summary>
