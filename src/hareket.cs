@@ -16,11 +16,11 @@ public class hareket : MonoBehaviour{
 	private bool isikrengi=true;
 	private double hiz;
 	private double ilkanlikhiz;
-	private double anlikhiz;
 	/// <summary>
 	/// Speed ramps by 0.3 per frame toward 10 when the light is green and the road ahead is clear,
 	/// else down toward 0.
 	/// </summary>
+	private double anlikhiz;
 	private double ondekimesafe=100;
 	private bool kazami=false;
 	
